@@ -1,0 +1,650 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Data.SqlClient;
+using System.Data;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Threading;
+using System.Xml;
+using Color = System.Drawing.Color;
+using System.Net.Mail;
+using System.Net;
+using System.Management;
+using System.Diagnostics;
+using Microsoft.Win32;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media.Animation;
+
+namespace branora
+{
+    /// <summary>
+    /// Interaction logic for Home.xaml
+    /// </summary>
+    public partial class Home : UserControl
+    {
+        DispatcherTimer dpTimer;
+        SqlConnection con = new SqlConnection("server=203.0.113.10;User ID=DB_USER_PLACEHOLDER;password=DB_PASSWORD_PLACEHOLDER;database=CRM");
+        List<Filecounter> counter = new List<Filecounter>();
+        /// <summary>
+        /// Items removed from the Recycle Bin by cleanrecycle: a counts files, b counts folders.
+        /// </summary>
+        int a = 0, b = 0;
+        private string CPU;
+        private string Ram;
+        private string Graphics;
+        string Wininfo;
+        public string frm;
+        public DateTime dtBootTime;
+        /// <summary>
+        /// Progress in percent for the analysis bar. Each timer tick adds one and the tick that
+        /// reaches 100 resets it to 0.
+        /// </summary>
+        int count = 0;
+        
+        DataTable dts = new DataTable();
+        public Home()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Flags read from Scheduling.xml, where 1 means enabled.
+        /// </summary>
+        int clean, auto, firewal,resto,windefe;
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            Getwindowinfo();
+            GetOSinfo();
+            GetProcessor();
+            GetGrophics();
+            txtname.Text = "Welcome (" + Environment.MachineName.ToString() + ")";
+            // GetGrophics must run before this line. AppendLine ends every name with "\r\n", so
+            // splitting on '\n' leaves a trailing '\r' on each name and an empty last element.
+            // With no video controller the string is empty, the split has one element and this
+            // index throws.
+            string[] ff = Graphics.Split('\n');
+            Graphics = ff[1].ToString();
+
+            getbootuptime();
+
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            // If the file holds several Code elements, the last one's values win. A missing child
+            // node makes SelectSingleNode return null and the InnerText access throw.
+            foreach (XmlElement element in nodeList)
+            {
+                clean = Convert.ToInt32(element.SelectSingleNode("Cleanrecyclebin").InnerText);
+                auto = Convert.ToInt32(element.SelectSingleNode("Autostartbranora").InnerText);
+                resto = Convert.ToInt32(element.SelectSingleNode("systemRestore").InnerText);
+                windefe = Convert.ToInt32(element.SelectSingleNode("windowdefender").InnerText);
+            }
+            doc.Save(path);
+
+            // The bin is emptied on every load while the saved flag is 1, not only on a schedule.
+            if (clean == 1)
+            {
+                cleanrecycle();
+            }
+        }
+        protected void img()
+        {
+            if (IsConnectedToInternet())
+            {
+            }
+        }
+
+        public static bool IsConnectedToInternet()
+        {
+            // Reachability is judged only by whether one web request opens. Any exception counts
+            // as offline.
+            try
+            {
+                using (WebClient webClient = new WebClient())
+                {
+                    using (webClient.OpenRead("http://www.lanbevik.com"))
+                    {
+                        return true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+        protected void cleanrecycle()
+        {
+            Shell32.Shell shell = new Shell32.Shell();
+            // Shell special folder 10 is the Recycle Bin (ssfBITBUCKET).
+            Shell32.Folder recycleBin = shell.NameSpace(10);
+            Shell32.FolderItems items = recycleBin.Items();
+            // Items are indexed from 0 to Count - 1 against the collection read once above.
+            for (int i = 0; i < items.Count; i++)
+            {
+                try
+                {
+                    Shell32.FolderItem item = items.Item(i);
+                    string name = recycleBin.GetDetailsOf(item, 0);
+                    string originalLocation = recycleBin.GetDetailsOf(item, 1);
+                    string dateDeleted = recycleBin.GetDetailsOf(item, 2);
+                    // item.Path is the entry's location inside the bin store, so deleting it
+                    // removes the entry from the bin.
+                    if (item.IsFolder)
+                    {
+                        Directory.Delete(item.Path, true);
+                        b++;
+                    }
+                    else
+                    {
+                        File.Delete(item.Path);
+                        a++;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        protected void getbootuptime()
+        {
+            // Primary = 'true' limits the query to the running operating system. DMTF text such as
+            // "yyyymmddHHMMSS.mmmmmm+UUU" is converted to a local DateTime below.
+            SelectQuery query = new SelectQuery("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary = 'true'");
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
+            foreach (ManagementObject process in searcher.Get())
+            {
+                dtBootTime = ManagementDateTimeConverter.ToDateTime(process.Properties["LastBootUpTime"].Value.ToString());
+            }
+        }
+        public void Getwindowinfo()
+        {
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
+            foreach (ManagementObject os in searcher.Get())
+            {
+                Wininfo = os["Caption"].ToString();
+                // Only the first instance's Caption is kept.
+                break; // Get only the first item
+            }
+        }
+        /// <summary>
+        /// CPU name
+        /// </summary>
+        public void GetOSinfo()
+        {
+            SelectQuery CPUQuery = new SelectQuery("Win32_Processor");
+            ManagementObjectSearcher mgmtCPUSearcher = new ManagementObjectSearcher(CPUQuery);
+            ManagementObjectCollection mgmtCPUObjectCol = mgmtCPUSearcher.Get();
+            StringBuilder CPUInfo = new StringBuilder();
+            foreach (ManagementObject mgmtObject in mgmtCPUObjectCol)
+            {
+                CPUInfo.AppendLine(string.Format((string)mgmtObject["Name"]));
+
+            }
+            CPU = CPUInfo.ToString();
+        }
+
+        /// <summary>
+        /// Get installed Ram
+        /// </summary>
+        private void GetProcessor()
+        {
+            ManagementClass os = new ManagementClass("Win32_ComputerSystem");
+            ManagementObjectCollection results = os.GetInstances();
+            foreach (ManagementObject result in results)
+            {
+                // Despite its name, this holds whole megabytes: 17,179,869,184 bytes / 1,048,576 =
+                // 16384.
+                var bytes = Convert.ToDouble(Math.Round(Math.Round(Convert.ToDouble(result.Properties["TotalPhysicalMemory"].Value) / 1048576, 0)));
+                // Megabytes to gigabytes, rounded to the nearest whole number. 16384 / 1024 = 16,
+                // which gives "16", and 8192 gives 8, which gives "8.0". Math.Round uses banker's
+                // rounding, so 14.5 becomes 14.
+                double rounded_down = Math.Round(Convert.ToDouble(bytes / 1024));
+                // Only single-digit sizes get the ".0" suffix.
+                if (rounded_down < 10)
+                {
+                    Ram = Convert.ToString(rounded_down) + ".0";
+                }
+                else
+                {
+                    Ram = Convert.ToString(rounded_down);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Platform/Grpahics/VideoControllers
+        /// </summary>
+        private void GetGrophics()
+        {
+            SelectQuery GRPQuery = new SelectQuery("Win32_VideoController");
+            ManagementObjectSearcher mgmtGRPSearcher = new ManagementObjectSearcher(GRPQuery);
+            ManagementObjectCollection mgmtGRPObjectCol = mgmtGRPSearcher.Get();
+            StringBuilder GRPInfo = new StringBuilder();
+            foreach (ManagementObject mgmtObject in mgmtGRPObjectCol)
+            {
+                GRPInfo.AppendLine(string.Format((string)mgmtObject["Name"]));
+
+            }
+            Graphics = GRPInfo.ToString();
+        }
+
+        private void ToggleButton_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process proc = new Process();
+                string FileName = @"netsh.exe";
+                proc.StartInfo.Arguments = "Firewall set opmode enable";
+                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.UseShellExecute = false;
+                proc.StartInfo.RedirectStandardOutput = true;
+                proc.StartInfo.CreateNoWindow = true;
+                proc.Start();
+                // WaitForExit blocks the UI thread until netsh finishes, so the stored flag is
+                // written only after the command has run.
+                proc.WaitForExit();
+
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("firewall").InnerText = "1";
+                }
+                doc.Save(path);
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+        }
+
+        private void ToggleButton_Unchecked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process proc = new Process();
+                string FileName = @"netsh.exe";
+                proc.StartInfo.Arguments = "Firewall set opmode disable";
+                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.UseShellExecute = false;
+                proc.StartInfo.RedirectStandardOutput = true;
+                proc.StartInfo.CreateNoWindow = true;
+                proc.Start();
+                proc.WaitForExit();
+
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("firewall").InnerText = "0";
+                }
+                doc.Save(path);
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+        }
+
+        private void sysrestore_Checked(object sender, RoutedEventArgs e)
+        {
+            RegistryKey lm = Registry.LocalMachine;
+
+            // OpenSubKey returns null if the key is absent, and the next line then throws. No
+            // catch surrounds this handler.
+            RegistryKey sysStore = lm.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore");
+            string val = sysStore.GetValue("RPSessionInterval").ToString();
+            // "1" is tested before "0", so a value containing both digits, such as "10", counts as
+            // enabled. Systemrestore in the XML is written only when the value contains neither
+            // digit.
+            if (val.Contains("1"))
+            {
+                string strviewlog = Message.ShowBox("RestoreEnable");
+            }
+            else if (val.Contains("0"))
+            {
+                string strviewlog = Message.ShowBox("RestoreDisabled");
+            }
+            else
+            {
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("systemRestore").InnerText = "1";
+                }
+                doc.Save(path);    
+            }
+        }
+
+        private void sysrestore_Unchecked(object sender, RoutedEventArgs e)
+        {
+            RegistryKey lm = Registry.LocalMachine;
+
+            RegistryKey sysStore = lm.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore");
+            string val = sysStore.GetValue("RPSessionInterval").ToString();
+            if (val.Contains("1"))
+            {
+                string strviewlog = Message.ShowBox("RestoreEnable");
+            }
+            else if (val.Contains("0"))
+            {
+                string strviewlog = Message.ShowBox("RestoreDisabled");
+            }
+            else
+            {
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("systemRestore").InnerText = "0";
+                }
+                doc.Save(path);
+            }
+        }
+
+        private void windefender_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process proc = new Process();
+                string FileName = @"netsh.exe";
+                // Runs the same netsh firewall command as ToggleButton_Checked. Only the stored
+                // key, windowdefender, differs.
+                proc.StartInfo.Arguments = "Firewall set opmode enable";
+                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.UseShellExecute = false;
+                proc.StartInfo.RedirectStandardOutput = true;
+                proc.StartInfo.CreateNoWindow = true;
+                proc.Start();
+                proc.WaitForExit();
+
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("windowdefender").InnerText = "1";
+                }
+                doc.Save(path);
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+        private void windefender_Unchecked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process proc = new Process();
+                string FileName = @"netsh.exe";
+                proc.StartInfo.Arguments = "Firewall set opmode disable";
+                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.UseShellExecute = false;
+                proc.StartInfo.RedirectStandardOutput = true;
+                proc.StartInfo.CreateNoWindow = true;
+                proc.Start();
+                proc.WaitForExit();
+
+                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+                foreach (XmlElement element in nodeList)
+                {
+                    element.SelectSingleNode("windowdefender").InnerText = "0";
+                }
+                doc.Save(path);
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+        private void box4_Checked(object sender, RoutedEventArgs e)
+        {
+            SetStartup();
+
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("Autostartbranora").InnerText = "1";
+            }
+            doc.Save(path);
+        }
+
+        private void SetStartup()
+        {
+
+            // Opened writable. Windows starts every value under this Run key at user logon.
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // The value name "branora" must match the one SetEndStartup deletes.
+            rk.SetValue("branora", System.Windows.Forms.Application.ExecutablePath);
+        }
+
+        private void box2_Checked(object sender, RoutedEventArgs e)
+        {
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("Cleanrecyclebin").InnerText = "1";
+            }
+            doc.Save(path);
+        }
+
+        private void box2_Unchecked(object sender, RoutedEventArgs e)
+        {
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("Cleanrecyclebin").InnerText = "0";
+            }
+            doc.Save(path);
+        }
+
+        private void box4_Unchecked(object sender, RoutedEventArgs e)
+        {
+            SetEndStartup();
+
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("Autostartbranora").InnerText = "0";
+            }
+            doc.Save(path);
+        }
+
+        private void SetEndStartup()
+        {
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // With false, no exception is raised when the value is already absent.
+            rk.DeleteValue("branora", false);
+        }
+
+        private void btnAnalyze_Click(object sender, RoutedEventArgs e)
+        {
+            count = 0;
+            PBar.Visibility = Visibility.Visible;
+            percent.Visibility = Visibility.Visible;
+            // Each click creates and starts a new timer. At 100 ms per tick, the bar reaches 100%
+            // after about ten seconds.
+            dpTimer = new DispatcherTimer();
+            dpTimer.Tick += new EventHandler(dispatcherTimer_Tick);
+            dpTimer.Interval = TimeSpan.FromMilliseconds(100);
+            dpTimer.Start();
+        }
+
+        internal static bool CheckIfAnyBrowserIsRunning()
+        {
+            bool BrowserIsRunning = false;
+
+            // Search for browser processes
+            foreach (string bLocationString in GetBrowsers())
+            {
+                // GetProcessesByName takes the name without ".exe".
+                var browserProcesses = Process.GetProcessesByName(bLocationString);
+                if (browserProcesses.Length > 0)
+                {
+                    // Check if it's window showing
+                    if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero) == true)
+                    {
+                        BrowserIsRunning = true;
+                    }
+                }
+            }
+
+            return BrowserIsRunning;
+        }
+
+        internal static List<string> GetBrowsers()
+        {
+            // add publicly known browser processor names
+            return new List<string>() { "chrome", "msedge", "firefox", "opera", "safari" };
+        }
+
+        private void dispatcherTimer_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                count++;
+                PBar.Value = count;
+                percent.Text = Convert.ToString(count) + "%";
+
+                // The browser check runs once, when the bar reaches 100.
+                if (count == 100)
+                {
+                    count = 0;
+
+                    bool BrowserIsRunning = false;
+
+                    // Search for browser processes
+                    foreach (string bLocationString in GetBrowsers())
+                    {
+                        var browserProcesses = Process.GetProcessesByName(bLocationString);
+                        if (browserProcesses.Length > 0)
+                        {
+                            // Check if it's window showing
+                            if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero) == true)
+                            {
+                                BrowserIsRunning = true;
+                            }
+                        }
+                    }
+
+                    if (BrowserIsRunning)
+                    {
+                        // The timer is stopped before the dialog opens, so no further ticks run
+                        // while it is shown.
+                        dpTimer.Stop();
+                        PBar.Visibility = Visibility.Hidden;
+                        percent.Visibility = Visibility.Hidden;
+                        string strviewlog1 = BrowserBox.ShowBox("update");
+                        // Any answer other than "1" leaves this screen in place with the bar
+                        // hidden. Analyze must be clicked again.
+                        if (strviewlog1 == "1")
+                        {
+                            Home hh = new Home();
+                            subhome ff = new subhome();
+                            (this.Parent as Panel).Children.Add(ff);
+                            (this.Parent as Panel).Children.Remove(this);
+                        }
+                    }
+                    else
+                    {
+
+                        dpTimer.Stop();
+                        PBar.Visibility = Visibility.Hidden;
+                        percent.Visibility = Visibility.Hidden;
+                        Home hh = new Home();
+                        subhome ff = new subhome();
+                        (this.Parent as Panel).Children.Add(ff);
+                        (this.Parent as Panel).Children.Remove(this);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+        private void btnRunCleaner_Click(object sender, RoutedEventArgs e)
+        {
+            pcinfo _objPrintErrLogs = new pcinfo();
+            _objPrintErrLogs.Show();
+        }
+        private int currentElement = 0;
+
+        private void Left_Click(object sender, RoutedEventArgs e)
+        {
+            // currentElement stays within 0..2. Left moves forward and Right moves back.
+            if (currentElement < 2)
+            {
+                currentElement++;
+                AnimateCarousel();
+            }
+        }
+
+        private void Right_Click(object sender, RoutedEventArgs e)
+        {
+            if (currentElement > 0)
+            {
+                currentElement--;
+                AnimateCarousel();
+            }
+        }
+
+        private void AnimateCarousel()
+        {
+            // Requires a "CarouselStoryboard" resource whose first child is a DoubleAnimation.
+            var storyboard = this.Resources["CarouselStoryboard"] as Storyboard;
+            var animation = storyboard.Children.First() as DoubleAnimation;
+            // Slides one control width per element. With Width 800 and element 2, the target is
+            // -1600.
+            animation.To = -this.Width * currentElement;
+            storyboard.Begin();
+        }
+    }
+}
