@@ -67,6 +67,21 @@ namespace branora
         public ObservableCollection<Person> Children { get; set; }
     }
 
+    /// <summary>
+    /// A row of the drive list on the settings page: the text, the row's CheckBox and the icon.
+    /// </summary>
+    public class Drivelist : TreeViewItemBase
+    {
+        public bool IsVisited { get; set; }
+        public string Name { get; set; }
+
+        public string image { get; set; }
+    }
+
+    public class Filecounter
+    {
+    }
+
   
 
 

@@ -601,7 +601,7 @@ using System.Data.SqlClient;
         private void UCTools_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             var bc = new BrushConverter();
-            Tools UCTls = new Tools();
+            subhome UCTls = new subhome();
             foreach (UIElement cnr in Container.Children)
             {
                 

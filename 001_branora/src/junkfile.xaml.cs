@@ -27,6 +27,15 @@ namespace branora
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The folder this tool lists and cleans: the recycle-bin folder on C: named after the
+        /// current user's SID. temp gives the user's temporary folder instead.
+        /// </summary>
+        protected virtual string FolderName
+        {
+            get { return @"C:\$Recycle.Bin\" + WindowsIdentity.GetCurrent().User.ToString(); }
+        }
+
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             scan();
@@ -45,9 +54,8 @@ namespace branora
                 dt.Columns.Add("path", typeof(string));
 
             }
-            // Reads only the recycle-bin folder on C: named after the current user's SID, and only
-            // the files directly inside it; subfolders are not listed.
-            string folderName = @"C:\$Recycle.Bin\" + WindowsIdentity.GetCurrent().User.ToString();
+            // Reads only the files directly inside FolderName; subfolders are not listed.
+            string folderName = FolderName;
 
             foreach (string fil in Directory.GetFiles(folderName))
             {
@@ -145,7 +153,7 @@ namespace branora
         private void btnclean_Click(object sender, RoutedEventArgs e)
         {
 
-            string folderName = @"C:\$Recycle.Bin\" + WindowsIdentity.GetCurrent().User.ToString();
+            string folderName = FolderName;
             // Inside this method, this local array hides the files label.
             string[] files = Directory.GetFiles(folderName);
             foreach (string filename in files)
