@@ -171,7 +171,7 @@ namespace branora
         {
             string path = AppDomain.CurrentDomain.BaseDirectory;
             ProcessStartInfo info = new ProcessStartInfo();
-            info.FileName = path + "updatepanels.exe";
+            info.FileName = path + "UpdatePanel.exe";
             info.WorkingDirectory = path;
             info.Arguments = @"<specify the command line arguments here if necessary>";
             System.Diagnostics.Process.Start(info);
