@@ -2366,6 +2366,7 @@ namespace branora
         {
             scheduling.Visibility = Visibility.Visible;
             toolmenu.Visibility = Visibility.Hidden;
+            tabschedule_Selected(sender, e);
         }
 
         #endregion Schedule Border
