@@ -1881,7 +1881,7 @@ namespace branora
         }
         private void btnRunCleaner_Click(object sender, RoutedEventArgs e)
         {
-            clean();
+            checkregistery();
         }
         /// <summary>
         /// Reads the first record of Activation.xml and sets IsReg from it. The record counts only
