@@ -205,8 +205,9 @@ namespace branora
 
 
         /// <summary>
-        /// Stores startup = 1 in every Record/Code of settinginfo.xml. The file must exist and each
-        /// Code must have a startup child, or Load or the assignment throws.
+        /// Creates branora.lnk in the Startup folder, then stores startup = 1 in every Record/Code of
+        /// settinginfo.xml. The file must exist and each Code must have a startup child, or Load or
+        /// the assignment throws.
         /// </summary>
         private void chkstartapp_Checked(object sender, RoutedEventArgs e)
         {
@@ -220,6 +221,13 @@ namespace branora
             if (!targetExeName.EndsWith(".lnk")) targetExeName += ".lnk";
 
             string pathFileDest = Path.Combine(startMenu, targetExeName);
+
+            // Creates the shortcut to the running program through the Windows Script Host's
+            // shortcut object, late-bound through its ProgID.
+            object shell = Activator.CreateInstance(Type.GetTypeFromProgID("WScript.Shell"));
+            object shortcut = shell.GetType().InvokeMember("CreateShortcut", System.Reflection.BindingFlags.InvokeMethod, null, shell, new object[] { pathFileDest });
+            shortcut.GetType().InvokeMember("TargetPath", System.Reflection.BindingFlags.SetProperty, null, shortcut, new object[] { System.Windows.Forms.Application.ExecutablePath });
+            shortcut.GetType().InvokeMember("Save", System.Reflection.BindingFlags.InvokeMethod, null, shortcut, null);
 
             string strXmlFileNameStautpt = AppDomain.CurrentDomain.BaseDirectory + @"settinginfo.xml";
             XmlDocument docStartapp = new XmlDocument();
