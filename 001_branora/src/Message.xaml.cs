@@ -339,7 +339,7 @@ namespace branora
                 header.Text = "Message";
                 msg.Text = "Do you want to restart your PC ?";
             }
-            else if (type == "Restore")
+            else if (type == "RestoreEnable")
             {
                 // This is matched with a capital R, unlike most other type strings.
                 myBitmapImage.BeginInit();
