@@ -1956,8 +1956,8 @@ namespace branora
             }
         }
         /// <summary>
-        /// Deletes every path now in Listbox, one file at a time, whatever each row's isChecked
-        /// value is. A row the user unticked in the list is deleted the same as a ticked one.
+        /// Deletes the path of each ticked row in Listbox (isChecked true), one file at a time. A
+        /// row that is unticked, by the user or by the scan, is left on disk.
         /// </summary>
         protected void clean()
         {
@@ -1972,7 +1972,10 @@ namespace branora
                         // File.Delete does nothing for a missing file in an existing folder. A
                         // locked or protected file throws, and the empty catch drops it without a
                         // report and goes on to the next row.
-                        System.IO.File.Delete(d);
+                        if (item.isChecked)
+                        {
+                            System.IO.File.Delete(d);
+                        }
                     }
                     catch (Exception ex)
                     {
