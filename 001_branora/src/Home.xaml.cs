@@ -62,10 +62,9 @@ namespace branora
             txtname.Text = "Welcome (" + Environment.MachineName.ToString() + ")";
             // GetGrophics must run before this line. AppendLine ends every name with "\r\n", so
             // splitting on '\n' leaves a trailing '\r' on each name and an empty last element.
-            // With no video controller the string is empty, the split has one element and this
-            // index throws.
+            // The first controller's name is at [0]; with no video controller it is empty.
             string[] ff = Graphics.Split('\n');
-            Graphics = ff[1].ToString();
+            Graphics = ff[0].ToString();
 
             getbootuptime();
 

@@ -151,7 +151,7 @@ using System.Data.SqlClient;
             GetGrophics();
             windowinfo.Text = Wininfo;
             string[] splitgrophics = Graphics.Split('\n');
-            Graphics = splitgrophics[1].ToString();
+            Graphics = splitgrophics[0].ToString();
             systeminfo.Text=CPU+","+Ram+"GB RAM,"+Graphics;
             getversion();
             
