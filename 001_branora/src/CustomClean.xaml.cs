@@ -524,9 +524,10 @@ namespace branora
                     arr1 = Date.Split(',');
                     foreach (string s in arr1)
                     {
-                        // This format puts the day first to match Date's entries. No time of day
-                        // is checked in this branch.
-                        string systemdate = Convert.ToString(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // This format puts the day first to match Date's entries, which Save
+                        // writes as dd/MM/yyyy with "/" whatever the culture. No time of day is
+                        // checked in this branch.
+                        string systemdate = DateTime.Now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         if (systemdate == s)
                         {
                             count = 0;

@@ -2089,9 +2089,9 @@ namespace branora
             var year = Convert.ToInt32(DateTime.Now.ToString("yyyy"));
             var mon = Convert.ToInt32(DateTime.Now.ToString("MM"));
             // Builds a comma-separated list of every date of the chosen weekday in the current
-            // month, each written as day/month/year with no zero padding. Example: month 3, the
-            // 1st is a Friday and Monday is chosen, so the result is "4/3/Y,11/3/Y,18/3/Y,25/3/Y",
-            // where Y is the four-digit year.
+            // month, each written as dd/MM/yyyy, the form CustomClean.bindwindowstab compares with
+            // today. Example: month 3, the 1st is a Friday and Monday is chosen, so the result is
+            // "04/03/Y,11/03/Y,18/03/Y,25/03/Y", where Y is the four-digit year.
             if (week == " Monday")
             {
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Monday);
@@ -2102,11 +2102,11 @@ namespace branora
                     // one.
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
 
                 }
@@ -2119,11 +2119,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2135,11 +2135,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2153,11 +2153,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2169,11 +2169,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2185,11 +2185,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2201,11 +2201,11 @@ namespace branora
                     int monday = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + Convert.ToString(monday) + "/" + mon.ToString() + "/" + year.ToString();
+                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2240,17 +2240,9 @@ namespace branora
             string dayspecific;
             if (checktest == "Days")
             {
-                // In Days mode a day must be selected, for the same reason as value[1] above. When
-                // the parsed day is below 10, "0" is put in front of the item text after the
-                // colon. Month and year are written without padding.
-                if (Convert.ToInt32(value2[1]) < 10)
-                {
-                    dayspecific = "0" + value2[1].ToString() + "/" + mon.ToString() + "/" + year.ToString();
-                }
-                else
-                {
-                    dayspecific = value2[1].ToString() + "/" + mon.ToString() + "/" + year.ToString();
-                }
+                // In Days mode a day must be selected, for the same reason as value[1] above. The
+                // date is written as dd/MM/yyyy, like the weekday list.
+                dayspecific = Convert.ToInt32(value2[1]).ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
             }
             else
             {
@@ -2270,10 +2262,12 @@ namespace branora
             XmlNodeList codeNodeList = doc.SelectNodes("Record/Code");
 
             // Every Code element under the Record root receives the same values, and a file
-            // without Code elements is saved unchanged. Each Code needs all six child elements, or
-            // SelectSingleNode returns null and the assignment throws NullReferenceException.
+            // without Code elements is saved unchanged. Each Code needs all seven child elements,
+            // or SelectSingleNode returns null and the assignment throws NullReferenceException.
+            // Saving a schedule turns it on.
             foreach (XmlElement item in codeNodeList)
             {
+                item.SelectSingleNode("ScheduleEnable").InnerText = "1";
                 item.SelectSingleNode("Scheduletype").InnerText = cmblistvalue;
                 item.SelectSingleNode("currentdate").InnerText = strDateTime;
                 item.SelectSingleNode("Time").InnerText = tim;
