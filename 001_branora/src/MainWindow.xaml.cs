@@ -154,6 +154,13 @@ using System.Data.SqlClient;
             Graphics = splitgrophics[0].ToString();
             systeminfo.Text=CPU+","+Ram+"GB RAM,"+Graphics;
             getversion();
+            DataSet settingDS = new DataSet();
+            settingDS.ReadXml(AppDomain.CurrentDomain.BaseDirectory + "settinginfo.xml");
+            xmlhometab = settingDS.Tables[0].Rows[0]["HomeScreen"].ToString();
+            if (xmlhometab == "Custom Clean")
+                grdcustomclean_MouseLeftButtonDown(null, null);
+            else if (xmlhometab == "Tools")
+                UCTools_MouseLeftButtonDown(null, null);
             
         }
 
