@@ -179,6 +179,8 @@ namespace branora
                 // If there are several Code elements, the last one wins. If there are none,
                 // xmlhometab keeps its previous value, which is null on the first load.
                 xmlhometab = item.SelectSingleNode("HomeScreen").InnerText;
+                // Ticking raises Checked, which makes the shortcut again and saves startup = 1.
+                if (item.SelectSingleNode("startup").InnerText == "1") chkstartapp.IsChecked = true;
 
             }
             // Only the exact text "Custom Clean" selects Custom Clean. Any other value, including
