@@ -82,6 +82,9 @@ namespace branora
                 resto = Convert.ToInt32(element.SelectSingleNode("systemRestore").InnerText);
                 windefe = Convert.ToInt32(element.SelectSingleNode("windowdefender").InnerText);
             }
+            // Ticking raises Checked, which saves the same flag again.
+            box2.IsChecked = clean == 1;
+            box4.IsChecked = auto == 1;
             doc.Save(path);
 
             // The bin is emptied on every load while the saved flag is 1, not only on a schedule.
