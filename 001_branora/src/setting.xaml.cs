@@ -459,8 +459,9 @@ namespace branora
         {
             // No SelectedValuePath is set, so SelectedValue is the ComboBoxItem and its text reads
             // "...ComboBoxItem: 5". date[1] is then " 5", and Convert.ToInt32 accepts the leading
-            // space. An item must be selected, because a null SelectedValue throws
-            // NullReferenceException on ToString.
+            // space. SelectionChanged also fires when the selection is cleared, and then
+            // SelectedValue is null and there is nothing to paint.
+            if (cmbDayspecific.SelectedValue == null) return;
             string cmblist = cmbDayspecific.SelectedValue.ToString();
             string[] date = cmblist.Split(':');
             int days = Convert.ToInt32(date[1].ToString());
