@@ -217,7 +217,6 @@ namespace branora
         {
 
             string dir_inter2 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            string[] dir_files = Directory.GetFiles(dir_inter2 + @"\Microsoft\Windows\INetCache\WebTempDir"); ;
             List<string> files1 = new List<string>();
             files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW");
             files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW\KUBDYCVO");
