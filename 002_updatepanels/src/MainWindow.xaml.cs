@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -73,7 +74,8 @@ namespace updatepanels
                      keys = ds.Tables[0].Rows[0]["ActivationCode"].ToString();
                      offlineversion = ds.Tables[0].Rows[0]["version"].ToString();
                  }
-                 using (SqlConnection connection = new SqlConnection(@"server=203.0.113.10,1433;User ID=<db-user>;Password=<db-password>;database=CRM"))
+                 // The connection string is the "CRM" entry of UpdatePanel.exe.config.
+                 using (SqlConnection connection = new SqlConnection(ConfigurationManager.ConnectionStrings["CRM"].ConnectionString))
                  {
                      DataSet ds1 = new DataSet();
                      connection.Open();
