@@ -124,7 +124,7 @@ namespace updatepanels
             
              using (WebClient webClient = new WebClient())
              {
-                 webClient.DownloadFile("http://downloads.example/branora-update.zip", destFile);
+                 webClient.DownloadFile("https://downloads.example/branora-update.zip", destFile);
              }
              DirectoryInfo filesDir = new DirectoryInfo(Folder);
              foreach (var file in filesDir.GetFiles())
