@@ -107,6 +107,9 @@ namespace updatepanels
              }
              catch (Exception ex)
              {
+                 // The update stops here, before any file is fetched or replaced, and
+                 // dispatcherTimer_Tick shows the error.
+                 throw;
              }
          }
          protected void upgradefile()
