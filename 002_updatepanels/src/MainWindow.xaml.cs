@@ -129,57 +129,73 @@ namespace updatepanels
              {
                  webClient.DownloadFile("https://downloads.example/branora-update.zip", destFile);
              }
-             DirectoryInfo filesDir = new DirectoryInfo(Folder);
-             foreach (var file in filesDir.GetFiles())
+             // Each program file is copied here before it is deleted, so that when a later step
+             // fails the old files are put back.
+             string backupPath = Folder + @"Updates\Backup\";
+             Directory.CreateDirectory(backupPath);
+             try
              {
-                 if (file.Name.Trim() != "UpdatePanel.exe" && file.Name.Trim() != "UpdatePanel.exe.config" && file.Name.Trim() != "UpdatePanel.pdb"
-                     && file.Name.Trim() != "UpdatePanel.xml" && file.Name.Trim() != "System.IO.Compression.ZipFile.dll" && file.Name.Trim() != "OSVersionInfo.dll" &&
-                     file.Name.Trim() != "windowtablehead.xml" && file.Name.Trim() != "windowtablebody.xml" && file.Name.Trim() != "System.Management.Automation.xml"
-                     && file.Name != "System.Management.Automation.dll"
-                     && file.Name.Trim() != "sys_read.txt" && file.Name.Trim() != "sys_manage.txt" && file.Name.Trim() != "sys_error_size.txt" && file.Name.Trim() != "sys_error_nbr.txt"
-                     && file.Name.Trim() != "Sys_Auth.txt" && file.Name.Trim() != "settinginfo.xml" && file.Name.Trim() != "Scheduling.xml"
-                     && file.Name != "OSVersionInfo.dll" && file.Name.Trim() != "Microsoft.Management.Infrastructure.dll"
-                     && file.Name.Trim() != "Crc32C.NET.xml" && file.Name.Trim() != "Crc32C.NET.dll" && file.Name.Trim() != "Activation.xml")
+                 DirectoryInfo filesDir = new DirectoryInfo(Folder);
+                 foreach (var file in filesDir.GetFiles())
                  {
-                     file.Attributes = FileAttributes.Normal;
-                     File.Delete(System.IO.Path.Combine(Folder, file.Name));
+                     if (file.Name.Trim() != "UpdatePanel.exe" && file.Name.Trim() != "UpdatePanel.exe.config" && file.Name.Trim() != "UpdatePanel.pdb"
+                         && file.Name.Trim() != "UpdatePanel.xml" && file.Name.Trim() != "System.IO.Compression.ZipFile.dll" && file.Name.Trim() != "OSVersionInfo.dll" &&
+                         file.Name.Trim() != "windowtablehead.xml" && file.Name.Trim() != "windowtablebody.xml" && file.Name.Trim() != "System.Management.Automation.xml"
+                         && file.Name != "System.Management.Automation.dll"
+                         && file.Name.Trim() != "sys_read.txt" && file.Name.Trim() != "sys_manage.txt" && file.Name.Trim() != "sys_error_size.txt" && file.Name.Trim() != "sys_error_nbr.txt"
+                         && file.Name.Trim() != "Sys_Auth.txt" && file.Name.Trim() != "settinginfo.xml" && file.Name.Trim() != "Scheduling.xml"
+                         && file.Name != "OSVersionInfo.dll" && file.Name.Trim() != "Microsoft.Management.Infrastructure.dll"
+                         && file.Name.Trim() != "Crc32C.NET.xml" && file.Name.Trim() != "Crc32C.NET.dll" && file.Name.Trim() != "Activation.xml")
+                     {
+                         file.Attributes = FileAttributes.Normal;
+                         File.Copy(System.IO.Path.Combine(Folder, file.Name), backupPath + file.Name, true);
+                         File.Delete(System.IO.Path.Combine(Folder, file.Name));
+                     }
+                 }
+                 String filename = AppDomain.CurrentDomain.BaseDirectory + "Activation.xml";
+
+                 XmlDocument xd = new XmlDocument();
+                 xd.Load(filename);
+                 XmlNodeList nodes = xd.SelectNodes("Record/Code");
+                 foreach (XmlElement node in nodes)
+                 {
+                     XmlNode xn = node.SelectSingleNode("Isupdate");
+                     xn.InnerText = "0";
+                 }
+                 xd.Save(filename);
+
+                 string zipPath = destFile;
+                 string destinationDirectory = Folder;
+                 string extractPath = Folder + @"Updates\";
+                 ZipFile.ExtractToDirectory(zipPath, extractPath);
+                 string destination = destinationDirectory;
+                 String[] allfiles = System.IO.Directory.GetFiles(extractPath);
+                 foreach (string s in allfiles)
+                 {
+                     string fileName = s.Substring(s.LastIndexOf(@"\") + 1);
+                     string sourceF = extractPath + fileName;
+                     string destF = destination + fileName;
+                     if (!File.Exists(destF))
+                     {
+                             File.Move(sourceF, destF);
+                     }
+                 }
+                 String[] files = System.IO.Directory.GetFiles(extractPath);
+
+                 foreach (string s in files)
+                 {
+                     String fileName = s.Substring(s.LastIndexOf(@"\") + 1);
+                     File.Delete(System.IO.Path.Combine(extractPath, fileName));
                  }
              }
-             String filename = AppDomain.CurrentDomain.BaseDirectory + "Activation.xml";
-
-             XmlDocument xd = new XmlDocument();
-             xd.Load(filename);
-             XmlNodeList nodes = xd.SelectNodes("Record/Code");
-             foreach (XmlElement node in nodes)
+             catch
              {
-                 XmlNode xn = node.SelectSingleNode("Isupdate");
-                 xn.InnerText = "0";
+                 // Puts the old program files back over whatever was already moved in.
+                 foreach (string s in Directory.GetFiles(backupPath))
+                     File.Copy(s, Folder + System.IO.Path.GetFileName(s), true);
+                 throw;
              }
-             xd.Save(filename);
-
-             string zipPath = destFile;
-             string destinationDirectory = Folder;
-             string extractPath = Folder + @"Updates\";
-             ZipFile.ExtractToDirectory(zipPath, extractPath);
-             string destination = destinationDirectory;
-             String[] allfiles = System.IO.Directory.GetFiles(extractPath);
-             foreach (string s in allfiles)
-             {
-                 string fileName = s.Substring(s.LastIndexOf(@"\") + 1);
-                 string sourceF = extractPath + fileName;
-                 string destF = destination + fileName;
-                 if (!File.Exists(destF))
-                 {
-                         File.Move(sourceF, destF);
-                 }
-             }
-             String[] files = System.IO.Directory.GetFiles(extractPath);
-
-             foreach (string s in files)
-             {
-                 String fileName = s.Substring(s.LastIndexOf(@"\") + 1);
-                 File.Delete(System.IO.Path.Combine(extractPath, fileName));
-             }
+             Directory.Delete(backupPath, true);
 
              var processInfo = new System.Diagnostics.ProcessStartInfo();
              processInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "branora.exe";
