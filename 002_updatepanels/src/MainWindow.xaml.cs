@@ -200,7 +200,7 @@ namespace updatepanels
              var processInfo = new System.Diagnostics.ProcessStartInfo();
              processInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "branora.exe";
              processInfo.WorkingDirectory = Folder;
-             processInfo.Arguments = "<specify the command line arguments here if necessary>";
+             processInfo.Arguments = "";
              System.Diagnostics.Process.Start(processInfo);
              System.Environment.Exit(0);
          }
