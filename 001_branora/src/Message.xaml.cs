@@ -8,8 +8,8 @@ namespace branora
     public partial class Message : Window
     {
         /// <summary>
-        /// Shared by every dialog: "1" after OK, "2" after Cancel. It stays null until a button has
-        /// been pressed for the first time.
+        /// Shared by every dialog: "1" after OK, "2" after Cancel. Each new dialog starts it at "2",
+        /// so a dialog closed without a button answers Cancel.
         /// </summary>
         static string Button_id = null;
         int i = 1;
@@ -22,11 +22,13 @@ namespace branora
         /// The type argument picks one of a fixed set of messages by exact, case-sensitive match,
         /// so "Restore" and "restore" are different. A type with no branch leaves the header and
         /// text empty and keeps both buttons. Each branch sets the header and the message text.
-        /// Branches that only inform hide Cancel, so the caller can only get "1" back from them.
+        /// Branches that only inform hide Cancel, so the caller gets "1" back from them unless the
+        /// window is closed another way.
         /// </summary>
         public Message(string type)
         {
             InitializeComponent();
+            Button_id = "2";
             // CenterOwner has no effect without an owner, so Owner is assigned below, before the
             // dialog is shown.
             this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -381,7 +383,7 @@ namespace branora
         /// <summary>
         /// Creates a new dialog on every call and blocks until a button hides it. Hiding a modal
         /// window ends ShowDialog, and the shared Button_id is then returned: "1" for OK, "2" for
-        /// Cancel.
+        /// Cancel or the window's own close button.
         /// </summary>
         public static string ShowBox(string txtMessage)
         {
