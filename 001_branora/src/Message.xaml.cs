@@ -122,7 +122,7 @@ namespace branora
                 myBitmapImage.EndInit();
                 header.Text = "Stop";
                 msg.Text = "It will take only few minutes, it is highly recommended to complete the scan ! Do you still want to stop the scan ? ";
-                cancel.Visibility = Visibility.Hidden;
+                // Cancel stays visible, so the user can decline to stop the scan.
             }
             else if (type == "wait")
             {
