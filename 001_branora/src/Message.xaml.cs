@@ -130,7 +130,7 @@ namespace branora
                 myBitmapImage.UriSource = new Uri(@"/img/warn.png", UriKind.Relative);
                 myBitmapImage.EndInit();
                 header.Text = "Wait";
-                msg.Text = "Please wait...<Break></Break> Cleaning process is running now !";
+                msg.Text = "Please wait...\nCleaning process is running now !";
                 cancel.Visibility = Visibility.Hidden;
             }
             else if (type == "success")
