@@ -378,6 +378,11 @@ namespace branora
                 msg.Text = "File use in another process, you can't delete this.";
                 cancel.Visibility = Visibility.Hidden;
             }
+            // A type with no branch loads no icon.
+            if (myBitmapImage.UriSource != null)
+            {
+                image.Source = myBitmapImage;
+            }
         }
 
         /// <summary>
