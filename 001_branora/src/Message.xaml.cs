@@ -14,8 +14,7 @@ namespace branora
         static string Button_id = null;
         int i = 1;
         /// <summary>
-        /// Holds the dialog most recently opened through ShowBox or alertShowBox. The OK handler
-        /// hides this instance.
+        /// Holds the dialog most recently opened through ShowBox or alertShowBox.
         /// </summary>
         static Message nt;
         /// <summary>
@@ -386,9 +385,9 @@ namespace branora
         }
 
         /// <summary>
-        /// Creates a new dialog on every call and blocks until a button hides it. Hiding a modal
-        /// window ends ShowDialog, and the shared Button_id is then returned: "1" for OK, "2" for
-        /// Cancel or the window's own close button.
+        /// Creates a new dialog on every call and blocks until it is closed. Closing a modal window
+        /// ends ShowDialog, and the shared Button_id is then returned: "1" for OK, "2" for Cancel or
+        /// the window's own close button.
         /// </summary>
         public static string ShowBox(string txtMessage)
         {
@@ -399,7 +398,7 @@ namespace branora
 
         /// <summary>
         /// Behaves the same as ShowBox: opens a new modal dialog and returns the shared Button_id
-        /// once it is hidden.
+        /// once it is closed.
         /// </summary>
         public static string alertShowBox(string txtMessage)
         {
@@ -410,17 +409,17 @@ namespace branora
 
         private void ok_Click_1(object sender, RoutedEventArgs e)
         {
-            // This value must be set before hiding, because hiding lets ShowDialog return and
+            // This value must be set before closing, because closing lets ShowDialog return and
             // ShowBox reads Button_id right after.
             Button_id = "1";
-            nt.Hide();
+            this.Close();
         }
         private void cancel_Click(object sender, RoutedEventArgs e)
         {
-            // This is set before Hide for the same reason: ShowBox returns Button_id as soon as
-            // the dialog is hidden.
+            // This is set before Close for the same reason: ShowBox returns Button_id as soon as
+            // the dialog is closed.
             Button_id = "2";
-            this.Hide();
+            this.Close();
         }
     }
 }
