@@ -371,10 +371,10 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"netsh.exe";
-                // Runs the same netsh firewall command as ToggleButton_Checked. Only the stored
-                // key, windowdefender, differs.
-                proc.StartInfo.Arguments = "Firewall set opmode enable";
+                string FileName = @"powershell.exe";
+                // Turns on Windows Defender's real-time protection through its PowerShell module.
+                // The stored key is windowdefender.
+                proc.StartInfo.Arguments = "-NoProfile -Command Set-MpPreference -DisableRealtimeMonitoring $false";
                 proc.StartInfo.FileName = FileName;
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
@@ -404,8 +404,8 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"netsh.exe";
-                proc.StartInfo.Arguments = "Firewall set opmode disable";
+                string FileName = @"powershell.exe";
+                proc.StartInfo.Arguments = "-NoProfile -Command Set-MpPreference -DisableRealtimeMonitoring $true";
                 proc.StartInfo.FileName = FileName;
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
