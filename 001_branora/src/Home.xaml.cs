@@ -312,29 +312,34 @@ namespace branora
             RegistryKey sysStore = lm.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore");
             string val = sysStore.GetValue("RPSessionInterval").ToString();
             // "1" is tested before "0", so a value containing both digits, such as "10", counts as
-            // enabled. Systemrestore in the XML is written only when the value contains neither
-            // digit.
+            // enabled. While it is off, System Restore is turned on. Systemrestore in the XML is
+            // then written 1, unless turning it on failed.
             if (val.Contains("1"))
             {
                 string strviewlog = Message.ShowBox("RestoreEnable");
             }
             else if (val.Contains("0"))
             {
-                string strviewlog = Message.ShowBox("RestoreDisabled");
-            }
-            else
-            {
-                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
-
-                XmlDocument doc = new XmlDocument();
-                doc.Load(path);
-                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
-                foreach (XmlElement element in nodeList)
+                // SystemRestore.Enable with "" turns monitoring on for every drive; it answers 0
+                // when it succeeds.
+                object result = new ManagementClass(@"root\default", "SystemRestore", null).InvokeMethod("Enable", new object[] { "" });
+                if (Convert.ToUInt32(result) != 0)
                 {
-                    element.SelectSingleNode("systemRestore").InnerText = "1";
+                    string strfailed = Message.ShowBox("RestoreDisabled");
+                    return;
                 }
-                doc.Save(path);    
+                string strviewlog = Message.ShowBox("RestoreEnable");
             }
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("systemRestore").InnerText = "1";
+            }
+            doc.Save(path);    
         }
 
         private void sysrestore_Unchecked(object sender, RoutedEventArgs e)
@@ -343,27 +348,32 @@ namespace branora
 
             RegistryKey sysStore = lm.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore");
             string val = sysStore.GetValue("RPSessionInterval").ToString();
+            // While it is on, System Restore is turned off, and Systemrestore in the XML is then
+            // written 0, unless turning it off failed.
             if (val.Contains("1"))
             {
-                string strviewlog = Message.ShowBox("RestoreEnable");
+                object result = new ManagementClass(@"root\default", "SystemRestore", null).InvokeMethod("Disable", new object[] { "" });
+                if (Convert.ToUInt32(result) != 0)
+                {
+                    string strfailed = Message.ShowBox("RestoreEnable");
+                    return;
+                }
+                string strviewlog = Message.ShowBox("RestoreDisabled");
             }
             else if (val.Contains("0"))
             {
                 string strviewlog = Message.ShowBox("RestoreDisabled");
             }
-            else
-            {
-                String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
+            String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
 
-                XmlDocument doc = new XmlDocument();
-                doc.Load(path);
-                XmlNodeList nodeList = doc.SelectNodes("Record/Code");
-                foreach (XmlElement element in nodeList)
-                {
-                    element.SelectSingleNode("systemRestore").InnerText = "0";
-                }
-                doc.Save(path);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNodeList nodeList = doc.SelectNodes("Record/Code");
+            foreach (XmlElement element in nodeList)
+            {
+                element.SelectSingleNode("systemRestore").InnerText = "0";
             }
+            doc.Save(path);
         }
 
         private void windefender_Checked(object sender, RoutedEventArgs e)
