@@ -520,8 +520,9 @@ namespace branora
             count = 0;
             PBar.Visibility = Visibility.Visible;
             percent.Visibility = Visibility.Visible;
-            // Each click creates and starts a new timer. At 100 ms per tick, the bar reaches 100%
-            // after about ten seconds.
+            // Each click stops the timer of an earlier click, then creates and starts a new one. At
+            // 100 ms per tick, the bar reaches 100% after about ten seconds.
+            if (dpTimer != null) dpTimer.Stop();
             dpTimer = new DispatcherTimer();
             dpTimer.Tick += new EventHandler(dispatcherTimer_Tick);
             dpTimer.Interval = TimeSpan.FromMilliseconds(100);
