@@ -462,6 +462,7 @@ namespace branora
             RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             // The value name "branora" must match the one SetEndStartup deletes.
             rk.SetValue("branora", System.Windows.Forms.Application.ExecutablePath);
+            rk.Close();
         }
 
         private void box2_Checked(object sender, RoutedEventArgs e)
@@ -513,6 +514,7 @@ namespace branora
             RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             // With false, no exception is raised when the value is already absent.
             rk.DeleteValue("branora", false);
+            rk.Close();
         }
 
         private void btnAnalyze_Click(object sender, RoutedEventArgs e)
