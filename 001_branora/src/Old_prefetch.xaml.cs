@@ -151,8 +151,11 @@ namespace branora
                             if (dt.Rows.Count != Convert.ToInt32(num[1]) - 1)
                             {
 
-                                // Setting this raises all_Unchecked when Select All was ticked.
+                                // Select All is cleared without running all_Unchecked, which
+                                // would untick every other row too.
+                                all.Unchecked -= all_Unchecked;
                                 all.IsChecked = false;
+                                all.Unchecked += all_Unchecked;
                             }
                         }
                     }

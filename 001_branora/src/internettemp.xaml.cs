@@ -195,12 +195,14 @@ namespace branora
                     dt.Rows[i]["Isselected"] = "false";
                     string[] ads = files.Text.Split(':');
                     files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(ads[1]) - 1);
-                    // When the new count differs from the row count, Select All is cleared, which
-                    // runs all_Unchecked.
+                    // When the new count differs from the row count, Select All is cleared, without
+                    // running all_Unchecked, which would untick every other row too.
                     if (dt.Rows.Count != Convert.ToInt32(ads[1]) - 1)
                     {
 
+                        all.Unchecked -= all_Unchecked;
                         all.IsChecked = false;
+                        all.Unchecked += all_Unchecked;
                     }
 
 

@@ -137,7 +137,11 @@ namespace branora
                     if (dt.Rows.Count != Convert.ToInt32(ads[1]) - 1)
                     {
 
+                        // Select All is cleared without running all_Unchecked, which would untick
+                        // every other row too.
+                        all.Unchecked -= all_Unchecked;
                         all.IsChecked = false;
+                        all.Unchecked += all_Unchecked;
                     }
 
 
