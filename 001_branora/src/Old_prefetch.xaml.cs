@@ -254,6 +254,7 @@ namespace branora
                 {
                     dt.Rows[i]["Isselected"] = "false";
                 }
+                files.Text = "Total Files: 0";
             }
             catch (Exception)
             {
