@@ -54,10 +54,12 @@ namespace branora
                 dt.Columns.Add("path", typeof(string));
 
             }
-            // Reads only the files directly inside FolderName; subfolders are not listed.
+            // Reads only the files directly inside FolderName; subfolders are not listed. A folder
+            // that does not exist, such as the recycle-bin folder of a user who never deleted
+            // anything on C:, lists nothing.
             string folderName = FolderName;
 
-            foreach (string fil in Directory.GetFiles(folderName))
+            foreach (string fil in Directory.Exists(folderName) ? Directory.GetFiles(folderName) : new string[0])
             {
                 string image = "";
                 string filename = fil.Substring(fil.LastIndexOf("\\") + 1);
@@ -159,7 +161,7 @@ namespace branora
 
             string folderName = FolderName;
             // Inside this method, this local array hides the files label.
-            string[] files = Directory.GetFiles(folderName);
+            string[] files = Directory.Exists(folderName) ? Directory.GetFiles(folderName) : new string[0];
             foreach (string filename in files)
             {
 
