@@ -1613,7 +1613,7 @@ namespace branora
                 else if (mon == 4)
                 {
                     txtmon1.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
-                    txtmon2.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#dddcdc");
+                    txtmon2.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                     txtmon3.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                     txtmon4.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#4495f2");
                     txtmon5.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
