@@ -858,7 +858,7 @@ namespace branora
                 txt9.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                 txt10.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                 txt11.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
-                txt12.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#4295f2");
+                txt12.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#4495f2");
                 txt13.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                 txt14.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
                 txt15.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
@@ -1951,7 +1951,7 @@ namespace branora
             }
             else if (a == 12)
             {
-                txt12.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#4295f2");
+                txt12.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#4495f2");
             }
             else if (a == 13)
             {
