@@ -252,13 +252,17 @@ namespace branora
 
 
         /// <summary>
-        /// Removes the startup shortcut first and then stores startup = 0. The XML write always
-        /// runs, because DeleteStartupFolderShortcuts swallows every exception.
+        /// Removes the startup shortcut first and then stores startup = 0. When the shortcut
+        /// cannot be removed, the user is told and startup stays as it was saved.
         /// </summary>
         private void chkstartapp_Unchecked(object sender, RoutedEventArgs e)
         {
            
-            DeleteStartupFolderShortcuts("branora.lnk");
+            if (!DeleteStartupFolderShortcuts("branora.lnk"))
+            {
+                string strdisplay = Message.ShowBox("supportteam");
+                return;
+            }
 
             string strXmlFileName = AppDomain.CurrentDomain.BaseDirectory + @"settinginfo.xml";
             XmlDocument dcStartup = new XmlDocument();
@@ -279,13 +283,12 @@ namespace branora
         /// <summary>
         /// Deletes targetExeName from the current user's Startup folder. Only if the file is not
         /// there does it try the fixed all-users Startup path. At most one file is removed per
-        /// call.
+        /// call. Answers false when a lookup or the delete failed.
         /// </summary>
-        public void DeleteStartupFolderShortcuts(string targetExeName)
+        public bool DeleteStartupFolderShortcuts(string targetExeName)
         {
             // Any exception from the path lookups or File.Delete, such as access denied on the
-            // all-users folder, ends up in the empty catch. The caller cannot tell whether a file
-            // was deleted.
+            // all-users folder, ends up in the catch, which answers false.
             try
             {
                 string pathFileDest = System.Environment.GetFolderPath(
@@ -316,7 +319,8 @@ namespace branora
                         + targetExeName);
                 }
             }
-            catch { }
+            catch { return false; }
+            return true;
         }
 
 
