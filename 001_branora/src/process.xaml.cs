@@ -173,7 +173,7 @@ namespace branora
             ProcessStartInfo info = new ProcessStartInfo();
             info.FileName = path + "UpdatePanel.exe";
             info.WorkingDirectory = path;
-            info.Arguments = @"<specify the command line arguments here if necessary>";
+            info.Arguments = "";
             System.Diagnostics.Process.Start(info);
             Environment.Exit(0);
         }
