@@ -410,9 +410,10 @@ namespace branora
             if (ScheduleEnable == 1)
             {
                 windowlist.ItemsSource = null;
-                // The match is exact to the second, so the scheduled run fires only if the control
-                // loads during that very second.
-                if (systemDate == currentdate && systemTime == Time)
+                // The run is due on the saved day once its time has come. Both times are written
+                // as "HH:mm:ss tt" in this culture, zero-padded and 24-hour, so as text they sort
+                // in time order.
+                if (systemDate == currentdate && string.CompareOrdinal(systemTime, Time) >= 0)
                 {
                     if (browseredge == "yes")
                     {
