@@ -80,7 +80,8 @@ namespace branora
         int count;
         public string name;
         /// <summary>
-        /// Holds the most recently created timer. dispatcherTimer_Tick stops the one stored here.
+        /// Holds the most recently created timer. dispatcherTimer_Tick stops the one stored here, and
+        /// each place that creates a timer stops the one before it first.
         /// </summary>
         DispatcherTimer dpTimer;
         string valid;
@@ -469,6 +470,7 @@ namespace branora
                     PBar.Visibility = Visibility.Visible;
                     PBar.Value = 0;
                     percent.Visibility = Visibility.Visible;
+                    if (dpTimer != null) dpTimer.Stop();
                     dpTimer = new DispatcherTimer();
                     dpTimer.Tick += new EventHandler(dispatcherTimer_Tick);
                     dpTimer.Interval = TimeSpan.FromMilliseconds(100);
@@ -520,8 +522,8 @@ namespace branora
                     }
                     string[] arr1;
                     // Date holds a comma-separated list of days written day first, unlike
-                    // currentdate, which is month first. Each matching entry creates and starts
-                    // its own timer.
+                    // currentdate, which is month first. Each matching entry stops the timer
+                    // before it and starts a new one.
                     arr1 = Date.Split(',');
                     foreach (string s in arr1)
                     {
@@ -535,6 +537,7 @@ namespace branora
                             PBar.Visibility = Visibility.Visible;
                             PBar.Value = 0;
                             percent.Visibility = Visibility.Visible;
+                            if (dpTimer != null) dpTimer.Stop();
                             dpTimer = new DispatcherTimer();
                             dpTimer.Tick += new EventHandler(dispatcherTimer_Tick);
                             dpTimer.Interval = TimeSpan.FromMilliseconds(100);
@@ -611,8 +614,8 @@ namespace branora
             }
         }
         /// <summary>
-        /// A scan from this button needs at least one label queued in lstScanfile. count is shared,
-        /// so a second click during a scan sets the progress back to 0 and starts another timer.
+        /// A scan from this button needs at least one label queued in lstScanfile. A second click
+        /// during a scan stops the running timer, sets the progress back to 0 and starts a new one.
         /// </summary>
         private void btnAnalyze_Click(object sender, RoutedEventArgs e)
         {
@@ -622,6 +625,7 @@ namespace branora
                 PBar.Visibility = Visibility.Visible;
                 PBar.Value = 0;
                 percent.Visibility = Visibility.Visible;
+                if (dpTimer != null) dpTimer.Stop();
                 dpTimer = new DispatcherTimer();
                 dpTimer.Tick += new EventHandler(dispatcherTimer_Tick);
                 dpTimer.Interval = TimeSpan.FromMilliseconds(100);
