@@ -458,10 +458,6 @@ namespace branora
                                     person.Add(q1);
                                     windowlist.Items.Add(Name);
                                 }
-                                else
-                                {
-                                    windowlist.Items.Add(Name);
-                                }   
                             }
                         }
                         Windowtab.ItemsSource = person;
@@ -510,10 +506,6 @@ namespace branora
                                     image = xt.SelectSingleNode("image").InnerText;
                                     Windows q1 = new Windows() { Name = Name, IsVisited = true };
                                     person.Add(q1);
-                                    windowlist.Items.Add(Name);
-                                }
-                                else
-                                {
                                     windowlist.Items.Add(Name);
                                 }
                             }
