@@ -1412,7 +1412,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
-                            paths.Add(strLocalApplicationData + "\\Microsoft\\Windows\\Explorer");
+                            paths.Add(paths1 + "\\Microsoft\\Windows\\Recent");
                             foreach (string d in paths)
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
