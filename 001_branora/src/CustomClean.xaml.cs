@@ -1510,7 +1510,7 @@ namespace branora
                         if (name == "Start Menu Shortcuts")
                         {
                             List<string> paths = new List<string>();
-                            paths.Add(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\MySQL\MySQL Connector Net 8.0.22\Documentation.lnk");
+                            paths.Add(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs");
                             foreach (string d1 in paths)
                             {
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".lnk")))
