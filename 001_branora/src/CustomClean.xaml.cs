@@ -1483,7 +1483,7 @@ namespace branora
                             paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v2.0");
                             paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v2.0_32");
                             paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v4.0");
-                            paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v2.0");
+                            paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v4.0_32");
 
                             foreach (string d1 in paths)
                             {
