@@ -637,7 +637,8 @@ namespace branora
         /// reaches 100. Categories come from two lists: windowlist holds names filled by a
         /// scheduled run of the Windows tab, and lstScanfile holds the labels the user ticked.
         /// Every name is compared as an exact, case-sensitive string, so a label renamed in the XML
-        /// files or in Treeviews no longer reaches its branch here.
+        /// files or in Treeviews no longer reaches its branch here. A branch's fixed folder that
+        /// does not exist on this machine, such as a legacy Edge package folder, is skipped.
         /// </summary>
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
@@ -834,7 +835,7 @@ namespace branora
                             List<string> iispath = new List<string>();
                             iispath.Add(@"C:\inetpub\logs");
                             iispath.Add(@"C:\Windows\System32\LogFiles\setupcln");
-                            foreach (string pathi in iispath)
+                            foreach (string pathi in iispath.Where(Directory.Exists))
                             {
                                 // Files inside subfolders start ticked, and files directly in each
                                 // root start unticked.
@@ -869,7 +870,7 @@ namespace branora
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.Windows.Cortana_cw5n1h2txyewy\\AC\\INetCache");
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.Windows.Cortana_cw5n1h2txyewy\\AC\\AppCache");
 
-                            foreach (string path1 in edgepaths)
+                            foreach (string path1 in edgepaths.Where(Directory.Exists))
                             {
                                 // EndsWith compares case-sensitively, which is why both ".dat" and
                                 // ".DAT" appear. Every other extension matches only in the case
@@ -891,7 +892,7 @@ namespace branora
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!006\\MicrosoftEdge\\History");
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!007\\MicrosoftEdge\\History");
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!121\\MicrosoftEdge\\History");
-                            foreach (string path1 in edgepaths)
+                            foreach (string path1 in edgepaths.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetFiles(path1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
@@ -907,7 +908,7 @@ namespace branora
                             cpath.Add(strLocalApplicationData + "\\Packages\\Microsoft.Windows.Cortana_cw5n1h2txyewy\\AC\\Microsoft\\Internet Explorer\\DOMStore");
                             cpath.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\User\\Default\\DOMStore");
                             cpath.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!002\\MicrosoftEdge\\User\\Default\\DOMStore");
-                            foreach (string path in cpath)
+                            foreach (string path in cpath.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".xml")))
                                 {
@@ -926,7 +927,7 @@ namespace branora
                         {
                             List<string> edgepaths = new List<string>();
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\User\\Default\\DownloadHistory");
-                            foreach (string path1 in edgepaths)
+                            foreach (string path1 in edgepaths.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetFiles(path1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
@@ -941,7 +942,7 @@ namespace branora
                             lpath.Add(strLocalApplicationData + "\\Microsoft\\Windows\\INetCache\\IE");
                             lpath.Add(strLocalApplicationData + "\\Microsoft\\Windows\\INetCache\\Low");
                             lpath.Add(strLocalApplicationData + "\\Microsoft\\Feeds Cache");
-                            foreach (string path in lpath)
+                            foreach (string path in lpath.Where(Directory.Exists))
                             {
                                 string name1 = path.Substring(path.LastIndexOf("\\") + 1);
                                 if (name1 != "Content.IE5")
@@ -961,7 +962,7 @@ namespace branora
                         {
                             List<string> pathlist = new List<string>();
                             pathlist.Add(strLocalApplicationData + "\\Microsoft\\Internet Explorer\\Recovery\\Last Active");
-                            foreach (string d in pathlist)
+                            foreach (string d in pathlist.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetFiles(d, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
@@ -975,7 +976,7 @@ namespace branora
                             string uname = Environment.UserName;
                             List<string> cpath = new List<string>();
                             cpath.Add(@"C:\Users\" + uname + @"\AppData\LocalLow\Microsoft\Internet Explorer\DOMStore");
-                            foreach (string path in cpath)
+                            foreach (string path in cpath.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".xml")))
                                 {
@@ -1005,7 +1006,7 @@ namespace branora
                             paths.Add(strLocalApplicationData + "\\Google\\Chrome\\User Data\\ShaderCache\\GPUCache");
                             paths.Add(strLocalApplicationData + "\\Google\\Chrome\\User Data\\Default");
 
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1026,7 +1027,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Google\\Chrome\\User Data\\Default");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
@@ -1043,7 +1044,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Google\\Chrome\\User Data\\Default");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
@@ -1060,7 +1061,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Mozilla\\Firefox\\Profiles");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1080,7 +1081,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d2 in Directory.GetDirectories(d))
                                 {
@@ -1156,7 +1157,7 @@ namespace branora
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\Cache");
                             paths.Add(strLocalApplicationData + "\\MicrosoftEdge\\User\\Default");
 
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1178,7 +1179,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\History");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1199,7 +1200,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\History");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1220,7 +1221,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\User\\Default\\DownloadHistory");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1243,7 +1244,7 @@ namespace branora
                             string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
                             string cpath = paths1 + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
                             paths.Add(cpath);
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1264,7 +1265,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\User\\Default\\Recovery\\Active");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1285,7 +1286,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\User\\Default\\Recovery\\Active");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1316,7 +1317,7 @@ namespace branora
                                 string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
                                 string cpath = paths1 + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
                                 paths.Add(cpath);
-                                foreach (string d in paths)
+                                foreach (string d in paths.Where(Directory.Exists))
                                 {
                                     foreach (string d1 in Directory.GetDirectories(d))
                                     {
@@ -1391,7 +1392,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Microsoft\\Internet Explorer\\Recovery\\Last Active");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))
                                 {
@@ -1467,7 +1468,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\CrashDumps");
-                            foreach (string d in paths)
+                            foreach (string d in paths.Where(Directory.Exists))
                             {
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
@@ -1485,7 +1486,7 @@ namespace branora
                             paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v4.0");
                             paths.Add(strLocalApplicationData + "\\Microsoft\\CLR_v4.0_32");
 
-                            foreach (string d1 in paths)
+                            foreach (string d1 in paths.Where(Directory.Exists))
                             {
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".log")))
                                 {
@@ -1498,7 +1499,7 @@ namespace branora
                         {
                             List<string> paths = new List<string>();
                             paths.Add(@"C:\ProgramData\Microsoft\Windows\WER\ReportArchive");
-                            foreach (string d1 in paths)
+                            foreach (string d1 in paths.Where(Directory.Exists))
                             {
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".wer")))
                                 {
@@ -1546,7 +1547,7 @@ namespace branora
                             List<string> paths = new List<string>();
                             paths.Add(@"C:\Windows\System32\LogFiles");
                             paths.Add(@"C:\inetpub\logs\LogFiles\W3SVC1");
-                            foreach (string d1 in paths)
+                            foreach (string d1 in paths.Where(Directory.Exists))
                             {
                                 // Matching is by ending, so "005" and "006" take any file whose
                                 // name ends in those digits, with or without a dot before them.
