@@ -56,15 +56,15 @@ namespace branora
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             Getwindowinfo();
-            GetOSinfo();
-            GetProcessor();
-            GetGrophics();
-            txtname.Text = "Welcome (" + Environment.MachineName.ToString() + ")";
-            // GetGrophics must run before this line. AppendLine ends every name with "\r\n", so
+            GetCPUinfo();
+            GetRaminfo();
+            GetGraphicsinfo();
+            txtname.Text = "Welcome (" + Environment.MachineName + ")";
+            // GetGraphicsinfo must run before this line. AppendLine ends every name with "\r\n", so
             // splitting on '\n' leaves a trailing '\r' on each name and an empty last element.
             // The first controller's name is at [0]; with no video controller it is empty.
-            string[] ff = Graphics.Split('\n');
-            Graphics = ff[0].ToString();
+            string[] splitgraphics = Graphics.Split('\n');
+            Graphics = splitgraphics[0];
 
             getbootuptime();
 
@@ -178,7 +178,7 @@ namespace branora
         /// <summary>
         /// CPU name
         /// </summary>
-        public void GetOSinfo()
+        public void GetCPUinfo()
         {
             SelectQuery CPUQuery = new SelectQuery("Win32_Processor");
             ManagementObjectSearcher mgmtCPUSearcher = new ManagementObjectSearcher(CPUQuery);
@@ -195,35 +195,34 @@ namespace branora
         /// <summary>
         /// Get installed Ram
         /// </summary>
-        private void GetProcessor()
+        private void GetRaminfo()
         {
-            ManagementClass os = new ManagementClass("Win32_ComputerSystem");
-            ManagementObjectCollection results = os.GetInstances();
+            ManagementClass computerSystem = new ManagementClass("Win32_ComputerSystem");
+            ManagementObjectCollection results = computerSystem.GetInstances();
             foreach (ManagementObject result in results)
             {
-                // Despite its name, this holds whole megabytes: 17,179,869,184 bytes / 1,048,576 =
-                // 16384.
-                var bytes = Convert.ToDouble(Math.Round(Math.Round(Convert.ToDouble(result.Properties["TotalPhysicalMemory"].Value) / 1048576, 0)));
+                // Whole megabytes: 17,179,869,184 bytes / 1,048,576 = 16384.
+                double megabytes = Math.Round(Convert.ToDouble(result.Properties["TotalPhysicalMemory"].Value) / 1048576, 0);
                 // Megabytes to gigabytes, rounded to the nearest whole number. 16384 / 1024 = 16,
                 // which gives "16", and 8192 gives 8, which gives "8.0". Math.Round uses banker's
                 // rounding, so 14.5 becomes 14.
-                double rounded_down = Math.Round(Convert.ToDouble(bytes / 1024));
+                double gigabytes = Math.Round(megabytes / 1024);
                 // Only single-digit sizes get the ".0" suffix.
-                if (rounded_down < 10)
+                if (gigabytes < 10)
                 {
-                    Ram = Convert.ToString(rounded_down) + ".0";
+                    Ram = Convert.ToString(gigabytes) + ".0";
                 }
                 else
                 {
-                    Ram = Convert.ToString(rounded_down);
+                    Ram = Convert.ToString(gigabytes);
                 }
             }
         }
 
         /// <summary>
-        /// Platform/Grpahics/VideoControllers
+        /// Platform/Graphics/VideoControllers
         /// </summary>
-        private void GetGrophics()
+        private void GetGraphicsinfo()
         {
             SelectQuery GRPQuery = new SelectQuery("Win32_VideoController");
             ManagementObjectSearcher mgmtGRPSearcher = new ManagementObjectSearcher(GRPQuery);

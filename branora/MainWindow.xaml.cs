@@ -53,12 +53,12 @@ using System.Data.SqlClient;
           
             foreach (ManagementObject mo in mos.Get())
             {
-                Wininfo= (mo["Caption"]).ToString();
+                Wininfo= mo["Caption"].ToString();
                 break;
             }         
             
         }
-        public void GetOSinfo()
+        public void GetCPUinfo()
         {
 
             //Get Processor Name info
@@ -80,29 +80,29 @@ using System.Data.SqlClient;
 
         ////get Ram info
 
-        private void GetProcessor()
+        private void GetRaminfo()
         {
-            ManagementClass processor = new ManagementClass("Win32_ComputerSystem");
-            ManagementObjectCollection processor_collection = processor.GetInstances();
-            foreach (ManagementObject mo in processor_collection)
+            ManagementClass computerSystem = new ManagementClass("Win32_ComputerSystem");
+            ManagementObjectCollection results = computerSystem.GetInstances();
+            foreach (ManagementObject mo in results)
             {
-                double ram = Convert.ToDouble(Math.Round(Math.Round(Convert.ToDouble(mo.Properties["TotalPhysicalMemory"].Value) / 1048576, 0)));
-                double ram1 = Math.Round(Convert.ToDouble(ram / 1024));
-                if (ram1 < 10)
+                double megabytes = Math.Round(Convert.ToDouble(mo.Properties["TotalPhysicalMemory"].Value) / 1048576, 0);
+                double gigabytes = Math.Round(megabytes / 1024);
+                if (gigabytes < 10)
                 {
-                    Ram = Convert.ToString(ram1) + ".0";
+                    Ram = Convert.ToString(gigabytes) + ".0";
                 }
                 else
                 {
-                    Ram = Convert.ToString(ram1);
+                    Ram = Convert.ToString(gigabytes);
                 }
 
             }
 
         }
-        ////get Grphics info
+        ////get Graphics info
 
-        private void GetGrophics()
+        private void GetGraphicsinfo()
         {
             SelectQuery query = new SelectQuery("Win32_VideoController");
 
@@ -146,12 +146,12 @@ using System.Data.SqlClient;
             grdHome.Source = imagegrdHome;          
            
             Getwindowinfo();
-            GetOSinfo();
-            GetProcessor();
-            GetGrophics();
+            GetCPUinfo();
+            GetRaminfo();
+            GetGraphicsinfo();
             windowinfo.Text = Wininfo;
-            string[] splitgrophics = Graphics.Split('\n');
-            Graphics = splitgrophics[0].ToString();
+            string[] splitgraphics = Graphics.Split('\n');
+            Graphics = splitgraphics[0];
             systeminfo.Text=CPU+","+Ram+"GB RAM,"+Graphics;
             getversion();
             DataSet settingDS = new DataSet();

@@ -38,17 +38,17 @@ namespace branora
 
         /// <summary>
         /// All WMI queries run on the UI thread before the labels are filled, so the window does
-        /// not respond until they finish. GetOSinfo fills CPU and GetProcessor fills Ram, and each
+        /// not respond until they finish. GetCPUinfo fills CPU and GetRaminfo fills Ram, and each
         /// must run before its value is copied below.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Getwindowinfo();
-            GetOSinfo();
-            GetProcessor();
-            GetGrophics();
+            GetCPUinfo();
+            GetRaminfo();
+            GetGraphicsinfo();
             hdd();
-            txtpcname.Text = System.Environment.MachineName.ToString();
+            txtpcname.Text = System.Environment.MachineName;
             txtwindow.Text = Wininfo;
             txtProcessor.Text = CPU;
             txtram.Text = Ram + "GB";
@@ -64,7 +64,7 @@ namespace branora
                 break;
             }
         }
-        public void GetOSinfo()
+        public void GetCPUinfo()
         {
             SelectQuery query = new SelectQuery("Win32_Processor");
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
@@ -76,29 +76,29 @@ namespace branora
                 result.AppendLine(String.Format((string)data["Name"]));
             CPU = result.ToString();
         }
-        private void GetProcessor()
+        private void GetRaminfo()
         {
-            ManagementClass myWin32consys = new ManagementClass("Win32_ComputerSystem");
-            ManagementObjectCollection mboinst = myWin32consys.GetInstances();
-            foreach (ManagementObject visinst in mboinst)
+            ManagementClass computerSystem = new ManagementClass("Win32_ComputerSystem");
+            ManagementObjectCollection results = computerSystem.GetInstances();
+            foreach (ManagementObject result in results)
             {
                 // TotalPhysicalMemory is in bytes. For example, 8,589,934,592 / 1,048,576 = 8192
                 // MB, and 8192 / 1024 = 8, which is shown as "8.0GB". With several instances, the
                 // last one wins.
-                double memsize = Convert.ToDouble(Math.Round(Math.Round(Convert.ToDouble(visinst.Properties["TotalPhysicalMemory"].Value) / 1048576, 0)));
-                double abc = Math.Round(Convert.ToDouble(memsize / 1024));
+                double megabytes = Math.Round(Convert.ToDouble(result.Properties["TotalPhysicalMemory"].Value) / 1048576, 0);
+                double gigabytes = Math.Round(megabytes / 1024);
                 // ".0" is added only below 10, so 8 becomes "8.0" while 16 stays "16".
-                if (abc < 10)
+                if (gigabytes < 10)
                 {
-                    Ram = Convert.ToString(abc) + ".0";
+                    Ram = Convert.ToString(gigabytes) + ".0";
                 }
                 else
                 {
-                    Ram = Convert.ToString(abc);
+                    Ram = Convert.ToString(gigabytes);
                 }
             }
         }
-        private void GetGrophics()
+        private void GetGraphicsinfo()
         {
             SelectQuery query = new SelectQuery("Win32_VideoController");
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
@@ -122,15 +122,15 @@ namespace branora
             // 500,107,862,016 bytes gives 488,386,584 KB, then about 476,940.02 MB, then
             // "465.76GB". A disk of 1024 KB or less stays at "0" with no unit.
             HDD = "0";
-            sizekb = Convert.ToDouble(size) / 1024;
-            if (Convert.ToDouble(sizekb) > 1024)
+            sizekb = size / 1024;
+            if (sizekb > 1024)
             {
-                sizemb = Convert.ToDouble(sizekb) / 1024;
+                sizemb = sizekb / 1024;
                 dc = Math.Round(sizemb, 2);
                 HDD = Convert.ToString(dc) + "MB";
                 if (Convert.ToInt32(sizemb) > 1024)
                 {
-                    sizeGB = Convert.ToDouble(sizemb) / 1024;
+                    sizeGB = sizemb / 1024;
                     dc = Math.Round(sizeGB, 2);
                     HDD = Convert.ToString(dc) + "GB";
                     if (Convert.ToInt32(sizeGB) > 1024)
