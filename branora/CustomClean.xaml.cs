@@ -202,7 +202,7 @@ namespace branora
                                 string temp2 = Convert.ToString(temp1);
                                 if (temp != null)
                                 {        //adding the name to procedee to installed programs
-                                    results.Add(cleanText(subkey.GetValue("DisplayName").ToString()).ToString());
+                                    results.Add(cleanText(subkey.GetValue("DisplayName").ToString()));
                                     if (softwarelist.Rows.Count < 1)
                                     {
                                         DataRow dr4 = null;
@@ -266,7 +266,7 @@ namespace branora
             {
                 for (int i = 0; i < LstBrowser.Items.Count; i++)
                 {
-                    string name = Convert.ToString(LstBrowser.Items[i].ToString());
+                    string name = LstBrowser.Items[i].ToString();
                     Person p1 = new Person() { Name = name, IsVisited = false, image = "Images/" + name + ".png" };
                     // Cache and Cookies start ticked. For Chrome and Mozilla they are added to
                     // lstScanfile here as well, because a ticked label is scanned only if it is
@@ -305,7 +305,7 @@ namespace branora
                 Person p6 = new Person() { Name = "Multimedia", IsVisited = false, image = "Images/Multimedia.png" };
                 for (int o = 0; o < MultimediaList.Items.Count; o++)
                 {
-                    string multiname = Convert.ToString(MultimediaList.Items[o].ToString());
+                    string multiname = MultimediaList.Items[o].ToString();
                     lstScanfile.Items.Add(multiname);
                     // Each multimedia child starts ticked and is queued for scanning straight
                     // away.
@@ -321,7 +321,7 @@ namespace branora
                 Person p7 = new Person() { Name = "Applications", IsVisited = false, image = "Images/Applications.png" };
                 for (int k = 0; k < applications.Items.Count; k++)
                 {
-                    string appname = Convert.ToString(applications.Items[k].ToString());
+                    string appname = applications.Items[k].ToString();
                     lstScanfile.Items.Add(appname);
                     Person p8 = new Person() { Name = appname, IsVisited = true, image = "Images/" + appname + ".png" };
                     p7.Children.Add(p8);
@@ -396,8 +396,8 @@ namespace branora
             // if they were written with the same format and culture. "HH" is 24-hour, so 2:05:09
             // PM renders as "14:05:09" followed by the PM designator. currentdate puts the month
             // first.
-            string systemDate = Convert.ToString(DateTime.Now.ToString("MM/dd/yyyy"));
-            string systemTime = Convert.ToString(DateTime.Now.ToString("HH:mm:ss tt"));
+            string systemDate = DateTime.Now.ToString("MM/dd/yyyy");
+            string systemTime = DateTime.Now.ToString("HH:mm:ss tt");
             foreach (XmlElement xe in nodeList)
             {
                 ScheduleEnable = Convert.ToInt32(xe.SelectSingleNode("ScheduleEnable").InnerText);
@@ -992,7 +992,7 @@ namespace branora
 
                     for (int l = 0; l < lstScanfile.Items.Count; l++)
                     {
-                        name = Convert.ToString(lstScanfile.Items[l].ToString());
+                        name = lstScanfile.Items[l].ToString();
                         if (name == "Chrome Cache")
                         {
                             List<string> paths = new List<string>();
@@ -1106,7 +1106,7 @@ namespace branora
                         {
                             string softwarename = softwarelist.Rows[i]["Name"].ToString();
                             string[] str = softwarename.Split(' ');
-                            string str1 = str[0].ToString();
+                            string str1 = str[0];
                             if (name == softwarename || name == str1)
                             {
                                 if (name == "Notepad++")
@@ -1626,15 +1626,15 @@ namespace branora
                     // which is the cleaned display name. For example, "ListViewItem: {Google
                     // Chrome}" gives the title "Google Chrome". A display name containing '}' is
                     // cut off at that character.
-                    String[] Name = Convert.ToString(Multimedia.Items[j].ToString()).Split('{');
-                    String Detail = Name[1].ToString();
+                    String[] Name = Multimedia.Items[j].ToString().Split('{');
+                    String Detail = Name[1];
                     String[] name1 = Detail.Split(new Char[] { '}' });
-                    String title = name1[0].ToString();
+                    String title = name1[0];
                     // title2 is the first word, so versioned names still match. "Mozilla Firefox
                     // (x64 en-US)" gives "Mozilla", and "Notepad++ (64-bit x64)" gives
                     // "Notepad++".
                     String[] title1 = title.Split(' ');
-                    String title2 = title1[0].ToString();
+                    String title2 = title1[0];
                     if (title == "Google Chrome" || title2 == "Mozilla" || title == "Opera")
                     {
                         if (title == "Google Chrome")

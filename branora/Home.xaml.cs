@@ -29,9 +29,9 @@ namespace branora
         SqlConnection con = new SqlConnection("server=203.0.113.10;User ID=DB_USER_PLACEHOLDER;password=DB_PASSWORD_PLACEHOLDER;database=CRM");
         List<Filecounter> counter = new List<Filecounter>();
         /// <summary>
-        /// Items removed from the Recycle Bin by cleanrecycle: a counts files, b counts folders.
+        /// Items removed from the Recycle Bin by cleanrecycle.
         /// </summary>
-        int a = 0, b = 0;
+        int deletedFiles = 0, deletedFolders = 0;
         private string CPU;
         private string Ram;
         private string Graphics;
@@ -140,12 +140,12 @@ namespace branora
                     if (item.IsFolder)
                     {
                         Directory.Delete(item.Path, true);
-                        b++;
+                        deletedFolders++;
                     }
                     else
                     {
                         File.Delete(item.Path);
-                        a++;
+                        deletedFiles++;
                     }
                 }
                 catch (Exception)
@@ -241,9 +241,8 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"netsh.exe";
                 proc.StartInfo.Arguments = "Firewall set opmode enable";
-                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.FileName = @"netsh.exe";
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
                 proc.StartInfo.CreateNoWindow = true;
@@ -275,9 +274,8 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"netsh.exe";
                 proc.StartInfo.Arguments = "Firewall set opmode disable";
-                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.FileName = @"netsh.exe";
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
                 proc.StartInfo.CreateNoWindow = true;
@@ -315,7 +313,7 @@ namespace branora
             // then written 1, unless turning it on failed.
             if (val.Contains("1"))
             {
-                string strviewlog = Message.ShowBox("RestoreEnable");
+                Message.ShowBox("RestoreEnable");
             }
             else if (val.Contains("0"))
             {
@@ -324,10 +322,10 @@ namespace branora
                 object result = new ManagementClass(@"root\default", "SystemRestore", null).InvokeMethod("Enable", new object[] { "" });
                 if (Convert.ToUInt32(result) != 0)
                 {
-                    string strfailed = Message.ShowBox("RestoreDisabled");
+                    Message.ShowBox("RestoreDisabled");
                     return;
                 }
-                string strviewlog = Message.ShowBox("RestoreEnable");
+                Message.ShowBox("RestoreEnable");
             }
             String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
 
@@ -354,14 +352,14 @@ namespace branora
                 object result = new ManagementClass(@"root\default", "SystemRestore", null).InvokeMethod("Disable", new object[] { "" });
                 if (Convert.ToUInt32(result) != 0)
                 {
-                    string strfailed = Message.ShowBox("RestoreEnable");
+                    Message.ShowBox("RestoreEnable");
                     return;
                 }
-                string strviewlog = Message.ShowBox("RestoreDisabled");
+                Message.ShowBox("RestoreDisabled");
             }
             else if (val.Contains("0"))
             {
-                string strviewlog = Message.ShowBox("RestoreDisabled");
+                Message.ShowBox("RestoreDisabled");
             }
             String path = AppDomain.CurrentDomain.BaseDirectory + "Scheduling.xml";
 
@@ -380,11 +378,10 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"powershell.exe";
                 // Turns on Windows Defender's real-time protection through its PowerShell module.
                 // The stored key is windowdefender.
                 proc.StartInfo.Arguments = "-NoProfile -Command Set-MpPreference -DisableRealtimeMonitoring $false";
-                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.FileName = @"powershell.exe";
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
                 proc.StartInfo.CreateNoWindow = true;
@@ -413,9 +410,8 @@ namespace branora
             try
             {
                 Process proc = new Process();
-                string FileName = @"powershell.exe";
                 proc.StartInfo.Arguments = "-NoProfile -Command Set-MpPreference -DisableRealtimeMonitoring $true";
-                proc.StartInfo.FileName = FileName;
+                proc.StartInfo.FileName = @"powershell.exe";
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardOutput = true;
                 proc.StartInfo.CreateNoWindow = true;
@@ -542,7 +538,7 @@ namespace branora
                 if (browserProcesses.Length > 0)
                 {
                     // Check if it's window showing
-                    if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero) == true)
+                    if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero))
                     {
                         BrowserIsRunning = true;
                     }
@@ -580,7 +576,7 @@ namespace branora
                         if (browserProcesses.Length > 0)
                         {
                             // Check if it's window showing
-                            if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero) == true)
+                            if (browserProcesses.Any(x => x.MainWindowHandle != IntPtr.Zero))
                             {
                                 BrowserIsRunning = true;
                             }
@@ -599,9 +595,8 @@ namespace branora
                         // hidden. Analyze must be clicked again.
                         if (strviewlog1 == "1")
                         {
-                            Home hh = new Home();
-                            subhome ff = new subhome();
-                            (this.Parent as Panel).Children.Add(ff);
+                            subhome tools = new subhome();
+                            (this.Parent as Panel).Children.Add(tools);
                             (this.Parent as Panel).Children.Remove(this);
                         }
                     }
@@ -611,9 +606,8 @@ namespace branora
                         dpTimer.Stop();
                         PBar.Visibility = Visibility.Hidden;
                         percent.Visibility = Visibility.Hidden;
-                        Home hh = new Home();
-                        subhome ff = new subhome();
-                        (this.Parent as Panel).Children.Add(ff);
+                        subhome tools = new subhome();
+                        (this.Parent as Panel).Children.Add(tools);
                         (this.Parent as Panel).Children.Remove(this);
                     }
                 }
@@ -626,8 +620,8 @@ namespace branora
 
         private void btnRunCleaner_Click(object sender, RoutedEventArgs e)
         {
-            pcinfo _objPrintErrLogs = new pcinfo();
-            _objPrintErrLogs.Show();
+            pcinfo info = new pcinfo();
+            info.Show();
         }
         private int currentElement = 0;
 

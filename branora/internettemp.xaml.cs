@@ -245,11 +245,11 @@ namespace branora
                                         // Every row is compared for each file. If one path has two
                                         // rows, the second File.Delete finds nothing, and
                                         // File.Delete does not throw for a missing file.
-                                        if (dt.Rows[i]["path"].ToString() == filename.ToString() && dt.Rows[i]["Isselected"].ToString() == "true")
+                                        if (dt.Rows[i]["path"].ToString() == filename && dt.Rows[i]["Isselected"].ToString() == "true")
                                         {
                                             try
                                             {
-                                                File.Delete(filename.ToString());
+                                                File.Delete(filename);
 
                                             }
                                             catch (Exception ex)
@@ -284,11 +284,11 @@ namespace branora
 
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
-                                if (dt.Rows[i]["path"].ToString() == filename.ToString() && dt.Rows[i]["Isselected"].ToString() == "true")
+                                if (dt.Rows[i]["path"].ToString() == filename && dt.Rows[i]["Isselected"].ToString() == "true")
                                 {
                                     try
                                     {
-                                        File.Delete(filename.ToString());
+                                        File.Delete(filename);
 
                                     }
                                     catch (Exception ex)

@@ -349,7 +349,7 @@ namespace branora
                     if (d.IsReady )
                     {
                         Drive = Name.Split('\\');
-                        Drivename = "Local Disk(" + Drive[0].ToString() + ")";
+                        Drivename = "Local Disk(" + Drive[0] + ")";
                         // Name, IsVisited and image are what the TreeView item template binds to:
                         // the row text, the row's CheckBox and the icon. Every drive uses the same
                         // icon.
@@ -366,7 +366,7 @@ namespace branora
                     Drive = Name.Split('\\');
                     if (d.IsReady)
                     {
-                        Drivename = d.VolumeLabel + "(" + Drive[0].ToString() + ")";
+                        Drivename = d.VolumeLabel + "(" + Drive[0] + ")";
                         Drivelist add_Drivename = new Drivelist() { Name = Drivename, IsVisited = false, image = "Images/CDrive.png" };
                         driveclass.Add(add_Drivename);
                     }
@@ -468,7 +468,7 @@ namespace branora
             if (cmbDayspecific.SelectedValue == null) return;
             string cmblist = cmbDayspecific.SelectedValue.ToString();
             string[] date = cmblist.Split(':');
-            int days = Convert.ToInt32(date[1].ToString());
+            int days = Convert.ToInt32(date[1]);
             var converter = new System.Windows.Media.BrushConverter();
             // Every branch leaves exactly one cell lit and the other thirty in the base colour
             // #7d90aa, which is the same result as clearcalender() followed by getweek(days).
@@ -1540,8 +1540,8 @@ namespace branora
             
                 // The : and / in these custom formats are replaced by the current culture's
                 // separators, so the stored text differs between locales.
-                currenttime.Text = Convert.ToString(DateTime.Now.ToString("HH:mm:ss tt"));
-                dtcurrentdate.Text = Convert.ToString(DateTime.Now.ToString("MM/dd/yyyy"));
+                currenttime.Text = DateTime.Now.ToString("HH:mm:ss tt");
+                dtcurrentdate.Text = DateTime.Now.ToString("MM/dd/yyyy");
                 // These equal DateTime.Now.Year and DateTime.Now.Month, obtained by formatting and
                 // parsing back.
                 var year = Convert.ToInt32(DateTime.Now.ToString("yyyy"));
@@ -1769,13 +1769,13 @@ namespace branora
                     // Monday"), which is why every comparison below starts with a space.
                     string week = cmbweekspecific.SelectedItem.ToString();
                     string[] val5 = week.Split(':');
-                    string weeks = Convert.ToString(val5[1].ToString());
+                    string weeks = val5[1];
                     var converter = new System.Windows.Media.BrushConverter();
                     // The highlights always refer to the current month on the clock, not to the
                     // month in the date picker.
                     var year = Convert.ToInt32(DateTime.Now.ToString("yyyy"));
                     var mon = Convert.ToInt32(DateTime.Now.ToString("MM"));
-                    var day = Convert.ToString(DateTime.Now.ToString("dddd"));
+                    var day = DateTime.Now.ToString("dddd");
                     var value = DateTime.DaysInMonth(year, mon);
                     // Each literal must match the XAML item content exactly, including the leading
                     // space and the spelling. Text that matches nothing falls through to the final
@@ -2091,7 +2091,7 @@ namespace branora
             // This guard matters because in day-of-month mode the weekday list usually has no
             // selection. An empty week matches no branch and weekspe stays "". A real selection
             // keeps its leading space, as the comparisons expect.
-            string week = value5.Length > 1 ? Convert.ToString(value5[1].ToString()) : "";
+            string week = value5.Length > 1 ? value5[1] : "";
             string weekspe = "";
             var year = Convert.ToInt32(DateTime.Now.ToString("yyyy"));
             var mon = Convert.ToInt32(DateTime.Now.ToString("MM"));
@@ -2221,13 +2221,13 @@ namespace branora
             // cmbscheduletype must have a selection. With none, Convert.ToString gives "", the
             // split yields one element and value[1] throws IndexOutOfRangeException.
             string[] value = cmblist.Split(':');
-            string cmblistvalue = value[1].ToString();
+            string cmblistvalue = value[1];
             // Trim removes the space that follows the colon, so the stored type is exactly
             // "Daily", "Weekly" or "Monthly".
             cmblistvalue = cmblistvalue.Trim();
             // Both fields are stored exactly as displayed. Neither is parsed or checked here.
-            string tim = Convert.ToString(currenttime.Text);
-            string tim2 = Convert.ToString(dtcurrentdate.Text);
+            string tim = currenttime.Text;
+            string tim2 = dtcurrentdate.Text;
 
             string checktest = "";
             // "Days" is stored only when the day-of-month radio is checked. Anything else,
@@ -2260,7 +2260,7 @@ namespace branora
 
             // This is the date of the save itself, stored separately from the chosen StartingDate.
             // The / in the format becomes the current culture's date separator.
-            string strDateTime = Convert.ToString(DateTime.Now.ToString("MM/dd/yyyy"));
+            string strDateTime = DateTime.Now.ToString("MM/dd/yyyy");
             string strXmlFileName = AppDomain.CurrentDomain.BaseDirectory + @"Scheduling.xml";
             XmlDocument doc = new XmlDocument();
             // Scheduling.xml must already exist in the application's base directory. Load throws
