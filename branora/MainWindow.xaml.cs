@@ -607,7 +607,6 @@ using System.Data.SqlClient;
 
         private void UCTools_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            var bc = new BrushConverter();
             subhome UCTls = new subhome();
             foreach (UIElement cnr in Container.Children)
             {

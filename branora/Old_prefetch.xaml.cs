@@ -50,7 +50,6 @@ namespace branora
                 dt.Columns.Add("Isselected", typeof(string));
                 dt.Columns.Add("path", typeof(string));
             }
-            string usrprofile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
             string userPath = @"C:\Windows\Prefetch";
             foreach (string file in Directory.GetFiles(userPath))
             {
@@ -91,29 +90,28 @@ namespace branora
         private void chk1_Checked(object sender, RoutedEventArgs e)
         {
             CheckBox cb = sender as CheckBox;
-            StackPanel sp = cb.Parent as StackPanel;
 
             // The checkbox content is the row id, kept invisible by the tiny transparent font in
             // the template.
-            string path = cb.Content.ToString();
+            string id = cb.Content.ToString();
 
             bool isChecked = cb.IsChecked.HasValue ? cb.IsChecked.Value : false;
             if (isChecked)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (path == dt.Rows[i]["id"].ToString())
+                    if (id == dt.Rows[i]["id"].ToString())
                     {
                         dt.Rows[i]["Isselected"] = "true";
 
 
                         // The selected count lives only in the label; "Total Files: 12" parses to
                         // 12 and becomes 13.
-                        string[] num = files.Text.Split(':');
-                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(num[1]) + 1);
+                        string[] labelParts = files.Text.Split(':');
+                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) + 1);
 
                         // Once every row is ticked, Select All is ticked too.
-                        if (dt.Rows.Count == Convert.ToInt32(num[1]) + 1)
+                        if (dt.Rows.Count == Convert.ToInt32(labelParts[1]) + 1)
                         {
 
                             all.IsChecked = true;
@@ -126,14 +124,13 @@ namespace branora
         {
 
             CheckBox cb = sender as CheckBox;
-            StackPanel sp = cb.Parent as StackPanel;
 
-            string path = cb.Content.ToString();
+            string id = cb.Content.ToString();
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow row = dt.Rows[i];
-                if (row[0].ToString() == path)
+                if (row[0].ToString() == id)
                 {
 
                     try
@@ -145,10 +142,10 @@ namespace branora
 
                             dt.Rows[i]["Isselected"] = "false";
 
-                            string[] num = files.Text.Split(':');
-                            files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(num[1]) - 1);
+                            string[] labelParts = files.Text.Split(':');
+                            files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) - 1);
 
-                            if (dt.Rows.Count != Convert.ToInt32(num[1]) - 1)
+                            if (dt.Rows.Count != Convert.ToInt32(labelParts[1]) - 1)
                             {
 
                                 // Select All is cleared without running all_Unchecked, which
@@ -169,12 +166,11 @@ namespace branora
 
         private void btnclean_Click(object sender, RoutedEventArgs e)
         {
-            string usrprofile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
 
             // Only files that are both listed in dt and ticked are deleted; files that appeared
             // after the scan are left alone.
-            string[] Prefetch_directories = Directory.GetFiles("C:\\Windows\\Prefetch");
-            foreach (string path in Prefetch_directories)
+            string[] prefetchFiles = Directory.GetFiles("C:\\Windows\\Prefetch");
+            foreach (string path in prefetchFiles)
             {
                 try
                 {
@@ -196,7 +192,7 @@ namespace branora
                         {
                             // Each file that cannot be deleted shows its own message, and the loop
                             // goes on.
-                            string backup = Message.ShowBox("Fileuse");
+                            Message.ShowBox("Fileuse");
                         }
                     }
 
@@ -216,11 +212,10 @@ namespace branora
 
         private void drivewiperback_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            junkfile j = new junkfile();
             // The new screen is added before this one is removed, since Parent is null after
             // removal.
-            subhome y = new subhome();
-            (this.Parent as Panel).Children.Add(y);
+            subhome back = new subhome();
+            (this.Parent as Panel).Children.Add(back);
             (this.Parent as Panel).Children.Remove(this);
         }
 

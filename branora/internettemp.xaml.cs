@@ -43,34 +43,34 @@ namespace branora
                 dt.Columns.Add("path", typeof(string));
 
             }
-            string dir_inter2 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
             // Each entry is read two ways: the files of each direct subfolder, then the entry's
             // own files. Deeper levels are not listed. A path reached through two entries gets one
             // row per entry.
-            List<string> files1 = new List<string>();
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW\KUBDYCVO");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW\WU51R535");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\WebTempDir");
-            files1.Add(dir_inter2 + @"\Packages\windows_ie_ac_001\AC\INetCache");
-            files1.Add(dir_inter2 + @"\Microsoft\Feeds Cache\Z43IVSM4");
-            foreach (string fil in files1)
+            List<string> folders = new List<string>();
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW\KUBDYCVO");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW\WU51R535");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\WebTempDir");
+            folders.Add(localAppData + @"\Packages\windows_ie_ac_001\AC\INetCache");
+            folders.Add(localAppData + @"\Microsoft\Feeds Cache\Z43IVSM4");
+            foreach (string folder in folders)
             {
                 // A missing or unreadable folder throws here and only that entry is skipped. The
                 // inner try blocks do the same per subfolder and per file.
                 try
                 {
-                    foreach (string sUBDIR in Directory.GetDirectories(fil))
+                    foreach (string subfolder in Directory.GetDirectories(folder))
                     {
                         try
                         {
-                            foreach (string Filen in Directory.GetFiles(sUBDIR))
+                            foreach (string file in Directory.GetFiles(subfolder))
                             {
                                 try
                                 {
                                     string image = "";
-                                    string filename = Filen.Substring(Filen.LastIndexOf("\\") + 1);
+                                    string filename = file.Substring(file.LastIndexOf("\\") + 1);
                                     string selected = "true";
                                     // Max over an empty table throws, so the first row gets "1"
                                     // directly. After that the next id is the numeric maximum plus
@@ -78,13 +78,13 @@ namespace branora
                                     // at "9".
                                     if (dt.Rows.Count < 1)
                                     {
-                                        dt.Rows.Add("1", image, filename, selected, Filen);
+                                        dt.Rows.Add("1", image, filename, selected, file);
                                     }
                                     else
                                     {
                                         int i = dt.AsEnumerable().Max(row => Convert.ToInt32(row["id"]));
                                         int itemNo = i + 1;
-                                        dt.Rows.Add(itemNo, image, filename, selected, Filen);
+                                        dt.Rows.Add(itemNo, image, filename, selected, file);
                                     }
                                 }
                                 catch (Exception ex)
@@ -99,22 +99,22 @@ namespace branora
                         }
 
                     }
-                    foreach (string Filen in Directory.GetFiles(fil))
+                    foreach (string file in Directory.GetFiles(folder))
                     {
                         try
                         {
                             string image = "";
-                            string filename1 = Filen.Substring(Filen.LastIndexOf("\\") + 1);
+                            string filename1 = file.Substring(file.LastIndexOf("\\") + 1);
                             string selected = "true";
                             if (dt.Rows.Count < 1)
                             {
-                                dt.Rows.Add("1", image, filename1, selected, Filen);
+                                dt.Rows.Add("1", image, filename1, selected, file);
                             }
                             else
                             {
                                 int i = dt.AsEnumerable().Max(row => Convert.ToInt32(row["id"]));
                                 int itemNo = i + 1;
-                                dt.Rows.Add(itemNo, image, filename1, selected, Filen);
+                                dt.Rows.Add(itemNo, image, filename1, selected, file);
                             }
                         }
                         catch (Exception ex)
@@ -143,14 +143,13 @@ namespace branora
         }
         /// <summary>
         /// The row checkbox shows the row's id as its content, which is how its row is found.
-        /// Example: label "Total Files: 4" gives ads[1] " 4", which Convert.ToInt32 reads as 4
+        /// Example: label "Total Files: 4" gives labelParts[1] " 4", which Convert.ToInt32 reads as 4
         /// despite the space, and the label becomes "Total Files: 5". Once that equals the row
         /// count, Select All is ticked again.
         /// </summary>
         private void chk1_Checked(object sender, RoutedEventArgs e)
         {
             CheckBox chk1 = sender as CheckBox;
-            StackPanel parent = chk1.Parent as StackPanel;
             string id1 = chk1.Content.ToString();
             Boolean isChecked = chk1.IsChecked ?? false;
             if (isChecked)
@@ -162,9 +161,9 @@ namespace branora
                         // Clean deletes only rows whose Isselected is exactly lowercase "true", so
                         // the handlers write that exact text.
                         dt.Rows[i]["Isselected"] = "true";
-                        string[] ads = files.Text.Split(':');
-                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(ads[1]) + 1);
-                        if (dt.Rows.Count == Convert.ToInt32(ads[1]) + 1)
+                        string[] labelParts = files.Text.Split(':');
+                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) + 1);
+                        if (dt.Rows.Count == Convert.ToInt32(labelParts[1]) + 1)
                         {
                             all.IsChecked = true;
                         }
@@ -182,7 +181,6 @@ namespace branora
         {
             CheckBox chk1 = sender as CheckBox;
 
-            StackPanel parent = chk1.Parent as StackPanel;
             string id1 = chk1.Content.ToString();
 
 
@@ -193,11 +191,11 @@ namespace branora
                 if (dr1[0].ToString() == id1)
                 {
                     dt.Rows[i]["Isselected"] = "false";
-                    string[] ads = files.Text.Split(':');
-                    files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(ads[1]) - 1);
+                    string[] labelParts = files.Text.Split(':');
+                    files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) - 1);
                     // When the new count differs from the row count, Select All is cleared, without
                     // running all_Unchecked, which would untick every other row too.
-                    if (dt.Rows.Count != Convert.ToInt32(ads[1]) - 1)
+                    if (dt.Rows.Count != Convert.ToInt32(labelParts[1]) - 1)
                     {
 
                         all.Unchecked -= all_Unchecked;
@@ -218,24 +216,24 @@ namespace branora
         private void btnclean_Click(object sender, RoutedEventArgs e)
         {
 
-            string dir_inter2 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            List<string> files1 = new List<string>();
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW\KUBDYCVO");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\IE\5ERETINW\WU51R535");
-            files1.Add(dir_inter2 + @"\Microsoft\Windows\INetCache\WebTempDir");
-            files1.Add(dir_inter2 + @"\Packages\windows_ie_ac_001\AC\INetCache");
-            files1.Add(dir_inter2 + @"\Microsoft\Feeds Cache\Z43IVSM4");
-            foreach (string fil in files1)
+            string localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            List<string> folders = new List<string>();
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW\KUBDYCVO");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\IE\5ERETINW\WU51R535");
+            folders.Add(localAppData + @"\Microsoft\Windows\INetCache\WebTempDir");
+            folders.Add(localAppData + @"\Packages\windows_ie_ac_001\AC\INetCache");
+            folders.Add(localAppData + @"\Microsoft\Feeds Cache\Z43IVSM4");
+            foreach (string folder in folders)
             {
                 try
                 {
-                    foreach (string sUBDIR in Directory.GetDirectories(fil))
+                    foreach (string subfolder in Directory.GetDirectories(folder))
                     {
 
                         try
                         {
-                            foreach (string filename in Directory.GetFiles(sUBDIR))
+                            foreach (string filename in Directory.GetFiles(subfolder))
                             {
                                 try
                                 {
@@ -256,7 +254,7 @@ namespace branora
                                             {
                                                 // A failed delete is reported and the remaining
                                                 // files are still processed.
-                                                string status3 = Message.ShowBox("Fileuse");
+                                                Message.ShowBox("Fileuse");
 
 
                                             }
@@ -277,7 +275,7 @@ namespace branora
 
                         }
                     }
-                    foreach (string filename in Directory.GetFiles(fil))
+                    foreach (string filename in Directory.GetFiles(folder))
                     {
                         try
                         {
@@ -294,7 +292,7 @@ namespace branora
                                     catch (Exception ex)
                                     {
 
-                                        string status3 = Message.ShowBox("Fileuse");
+                                        Message.ShowBox("Fileuse");
                                     }
                                 }
 
@@ -326,7 +324,6 @@ namespace branora
         }
         private void drivewiperback_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            junkfile fldr = new junkfile();//creating new instance 
             // The new screen is added before this control is removed, because after Remove
             // this.Parent is null. The parent must be a Panel or the cast throws.
             subhome back = new subhome();

@@ -59,22 +59,22 @@ namespace branora
             // anything on C:, lists nothing.
             string folderName = FolderName;
 
-            foreach (string fil in Directory.Exists(folderName) ? Directory.GetFiles(folderName) : new string[0])
+            foreach (string file in Directory.Exists(folderName) ? Directory.GetFiles(folderName) : new string[0])
             {
                 string image = "";
-                string filename = fil.Substring(fil.LastIndexOf("\\") + 1);
+                string filename = file.Substring(file.LastIndexOf("\\") + 1);
                 string selected = "true";
                 // The first row gets "1" because Max over an empty table throws. Later ids are the
                 // numeric maximum plus one.
                 if (dt.Rows.Count < 1)
                 {
-                    dt.Rows.Add("1", image, filename, selected, fil);
+                    dt.Rows.Add("1", image, filename, selected, file);
                 }
                 else
                 {
                     int i = dt.AsEnumerable().Max(row => Convert.ToInt32(row["id"]));
                     int itemNo = i + 1;
-                    dt.Rows.Add(itemNo, image, filename, selected, fil);
+                    dt.Rows.Add(itemNo, image, filename, selected, file);
                 }
 
 
@@ -93,7 +93,6 @@ namespace branora
         private void chk1_Checked(object sender, RoutedEventArgs e)
         {
             CheckBox chk1 = sender as CheckBox;
-            StackPanel parent = chk1.Parent as StackPanel;
             string id1 = chk1.Content.ToString();
             Boolean isChecked = chk1.IsChecked ?? false;
             if (isChecked)
@@ -103,9 +102,9 @@ namespace branora
                     if (id1 == dt.Rows[i]["id"].ToString())
                     {
                         dt.Rows[i]["Isselected"] = "true";
-                        string[] ads = files.Text.Split(':');
-                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(ads[1]) + 1);
-                        if (dt.Rows.Count == Convert.ToInt32(ads[1]) + 1)
+                        string[] labelParts = files.Text.Split(':');
+                        files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) + 1);
+                        if (dt.Rows.Count == Convert.ToInt32(labelParts[1]) + 1)
                         {
                             all.IsChecked = true;
                         }
@@ -123,7 +122,6 @@ namespace branora
         {
             CheckBox chk1 = sender as CheckBox;
 
-            StackPanel parent = chk1.Parent as StackPanel;
             string id1 = chk1.Content.ToString();
 
 
@@ -134,9 +132,9 @@ namespace branora
                 if (dr1[0].ToString() == id1)
                 {
                     dt.Rows[i]["Isselected"] = "false";
-                    string[] ads = files.Text.Split(':');
-                    files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(ads[1]) - 1);
-                    if (dt.Rows.Count != Convert.ToInt32(ads[1]) - 1)
+                    string[] labelParts = files.Text.Split(':');
+                    files.Text = "Total Files: " + Convert.ToString(Convert.ToInt32(labelParts[1]) - 1);
+                    if (dt.Rows.Count != Convert.ToInt32(labelParts[1]) - 1)
                     {
 
                         // Select All is cleared without running all_Unchecked, which would untick
@@ -182,7 +180,7 @@ namespace branora
                         catch (Exception ex)
                         {
 
-                            string status3 = Message.ShowBox("Fileuse");
+                            Message.ShowBox("Fileuse");
                         }
                         // The index advances outside the try, so after a failed delete is reported
                         // the loop still moves to the next row.
@@ -204,7 +202,6 @@ namespace branora
         }
         private void drivewiperback_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            junkfile fldr = new junkfile();//creating new instance 
             // The new screen is added before this control is removed, because after Remove
             // this.Parent is null.
             subhome back = new subhome();

@@ -77,9 +77,8 @@ namespace branora
         /// </summary>
         private void Grid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            subhome b = new subhome();
-            junkfile hf = new junkfile();
-            ((Panel)this.Parent).Children.Add(hf);
+            junkfile tool = new junkfile();
+            ((Panel)this.Parent).Children.Add(tool);
             ((Panel)this.Parent).Children.Remove(this);
         }
 
@@ -88,9 +87,8 @@ namespace branora
         /// </summary>
         private void Grid_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
         {
-            subhome b = new subhome();
-            temp hf = new temp();
-            ((Panel)this.Parent).Children.Add(hf);
+            temp tool = new temp();
+            ((Panel)this.Parent).Children.Add(tool);
             ((Panel)this.Parent).Children.Remove(this);
         }
 
@@ -99,9 +97,8 @@ namespace branora
         /// </summary>
         private void Grid_MouseLeftButtonDown_2(object sender, MouseButtonEventArgs e)
         {
-            subhome b = new subhome();
-            internettemp hf = new internettemp();
-            ((Panel)this.Parent).Children.Add(hf);
+            internettemp tool = new internettemp();
+            ((Panel)this.Parent).Children.Add(tool);
             ((Panel)this.Parent).Children.Remove(this);
         }
 
@@ -110,9 +107,8 @@ namespace branora
         /// </summary>
         private void Grid_MouseLeftButtonDown_3(object sender, MouseButtonEventArgs e)
         {
-            subhome b = new subhome();
-            Old_prefetch hf = new Old_prefetch();
-            ((Panel)this.Parent).Children.Add(hf);
+            Old_prefetch tool = new Old_prefetch();
+            ((Panel)this.Parent).Children.Add(tool);
             ((Panel)this.Parent).Children.Remove(this);
         }
     }
