@@ -104,9 +104,8 @@ namespace branora
         /// </summary>
         public void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            RegistryKey hey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet");
-            string[] keyNames = hey.GetSubKeyNames();
-            string value = @"SOFTWARE/Microsoft/Windows/CurrentVersion/Uninstall inside LocalMachine";
+            RegistryKey browsersKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet");
+            string[] keyNames = browsersKey.GetSubKeyNames();
             bindwindowstab();
         }
 
@@ -170,8 +169,7 @@ namespace branora
                                 results.Add(cleanText(subkey.GetValue("DisplayName").ToString()));
                                 if (softwarelist.Rows.Count < 1)
                                 {
-                                    DataRow dr4 = null;
-                                    dr4 = softwarelist.NewRow();
+                                    DataRow dr4 = softwarelist.NewRow();
                                     dr4["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
                                     dr4["Path"] = temp2;
                                     softwarelist.Rows.Add(dr4);
@@ -205,8 +203,7 @@ namespace branora
                                     results.Add(cleanText(subkey.GetValue("DisplayName").ToString()));
                                     if (softwarelist.Rows.Count < 1)
                                     {
-                                        DataRow dr4 = null;
-                                        dr4 = softwarelist.NewRow();
+                                        DataRow dr4 = softwarelist.NewRow();
                                         dr4["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
                                         dr4["Path"] = temp2;
                                         softwarelist.Rows.Add(dr4);
@@ -389,8 +386,7 @@ namespace branora
             // With a null resolver, Load does not fetch external resources named in the file.
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(filePath);
-            XmlNodeList nodeList;
-            nodeList = xmlDoc.SelectNodes("Record/Code");
+            XmlNodeList nodeList = xmlDoc.SelectNodes("Record/Code");
             // Both strings follow the current culture: "/" and ":" become the culture's separators
             // and "tt" becomes its AM/PM text. The saved currentdate and Time compare equal only
             // if they were written with the same format and culture. "HH" is 24-hour, so 2:05:09
@@ -418,7 +414,7 @@ namespace branora
                 {
                     if (browseredge == "yes")
                     {
-                        List<Windows> person = new List<Windows>();
+                        List<Windows> rows = new List<Windows>();
                         String xmlfilepath = AppDomain.CurrentDomain.BaseDirectory + "windowtablehead.xml";
                         xmlDoc = new XmlDocument();
                         xmlDoc.XmlResolver = null;
@@ -433,17 +429,16 @@ namespace branora
                             Name = xe.SelectSingleNode("Name").InnerText;
                             IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                             image = xe.SelectSingleNode("image").InnerText;
-                            Windows p = new Windows() { Name = Name, IsVisited = true, image = image };
-                            person.Add(p);
+                            Windows head = new Windows() { Name = Name, IsVisited = true, image = image };
+                            rows.Add(head);
                             int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                             // The body file is loaded again for every head row.
                             filePath = AppDomain.CurrentDomain.BaseDirectory + "windowtablebody.xml";
                             XmlDocument xmldocument = new XmlDocument();
                             xmldocument.XmlResolver = null;
                             xmldocument.Load(filePath);
-                            XmlNodeList N1;
-                            N1 = xmldocument.SelectNodes("Record/Code");
-                            foreach (XmlElement xt in N1)
+                            XmlNodeList bodyNodes = xmldocument.SelectNodes("Record/Code");
+                            foreach (XmlElement xt in bodyNodes)
                             {
                                 // headid must parse as an integer in both files, or
                                 // Convert.ToInt32 throws.
@@ -454,13 +449,13 @@ namespace branora
                                     image = xt.SelectSingleNode("image").InnerText;
                                     // In a scheduled run every child is ticked, and its name also
                                     // goes to windowlist, which drives the first pass of the scan.
-                                    Windows q1 = new Windows() { Name = Name, IsVisited = true };
-                                    person.Add(q1);
+                                    Windows child = new Windows() { Name = Name, IsVisited = true };
+                                    rows.Add(child);
                                     windowlist.Items.Add(Name);
                                 }
                             }
                         }
-                        Windowtab.ItemsSource = person;
+                        Windowtab.ItemsSource = rows;
                     }
                     count = 0;
                     PBar.Visibility = Visibility.Visible;
@@ -476,7 +471,7 @@ namespace branora
                 {
                     if (browseredge == "yes")
                     {
-                        List<Windows> person = new List<Windows>();
+                        List<Windows> rows = new List<Windows>();
                         String xmlfilepath = AppDomain.CurrentDomain.BaseDirectory + "windowtablehead.xml";
                         xmlDoc = new XmlDocument();
                         xmlDoc.XmlResolver = null;
@@ -487,37 +482,35 @@ namespace branora
                             Name = xe.SelectSingleNode("Name").InnerText;
                             IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                             image = xe.SelectSingleNode("image").InnerText;
-                            Windows p = new Windows() { Name = Name, IsVisited = true, image = image };
-                            person.Add(p);
+                            Windows head = new Windows() { Name = Name, IsVisited = true, image = image };
+                            rows.Add(head);
                             int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                             filePath = AppDomain.CurrentDomain.BaseDirectory + "windowtablebody.xml";
                             XmlDocument xmldocument = new XmlDocument();
                             xmldocument.XmlResolver = null;
                             xmldocument.Load(filePath);
-                            XmlNodeList N1;
-                            N1 = xmldocument.SelectNodes("Record/Code");
+                            XmlNodeList bodyNodes = xmldocument.SelectNodes("Record/Code");
 
-                            foreach (XmlElement xt in N1)
+                            foreach (XmlElement xt in bodyNodes)
                             {
                                 if (headid == Convert.ToInt32(xt.SelectSingleNode("headid").InnerText))
                                 {
                                     Name = xt.SelectSingleNode("Name").InnerText;
                                     IsVisited = xt.SelectSingleNode("IsVisited").InnerText;
                                     image = xt.SelectSingleNode("image").InnerText;
-                                    Windows q1 = new Windows() { Name = Name, IsVisited = true };
-                                    person.Add(q1);
+                                    Windows child = new Windows() { Name = Name, IsVisited = true };
+                                    rows.Add(child);
                                     windowlist.Items.Add(Name);
                                 }
                             }
                         }
-                        Windowtab.ItemsSource = person;
+                        Windowtab.ItemsSource = rows;
                     }
-                    string[] arr1;
                     // Date holds a comma-separated list of days written day first, unlike
                     // currentdate, which is month first. Each matching entry stops the timer
                     // before it and starts a new one.
-                    arr1 = Date.Split(',');
-                    foreach (string s in arr1)
+                    string[] dates = Date.Split(',');
+                    foreach (string s in dates)
                     {
                         // This format puts the day first to match Date's entries, which Save
                         // writes as dd/MM/yyyy with "/" whatever the culture. No time of day is
@@ -542,7 +535,7 @@ namespace branora
             {
                 if (browseredge == "yes")
                 {
-                    List<Windows> person = new List<Windows>();
+                    List<Windows> rows = new List<Windows>();
                     String xmlfilepath = AppDomain.CurrentDomain.BaseDirectory + "windowtablehead.xml";
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
@@ -554,16 +547,15 @@ namespace branora
                         IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                         image = xe.SelectSingleNode("image").InnerText;
                         // In this branch heads start unticked, unlike the scheduled branches.
-                        Windows p = new Windows() { Name = Name, IsVisited = false, image = image };
-                        person.Add(p);
+                        Windows head = new Windows() { Name = Name, IsVisited = false, image = image };
+                        rows.Add(head);
                         int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                         filePath = AppDomain.CurrentDomain.BaseDirectory + "windowtablebody.xml";
                         XmlDocument xmldocument = new XmlDocument();
                         xmldocument.XmlResolver = null;
                         xmldocument.Load(filePath);
-                        XmlNodeList N1;
-                        N1 = xmldocument.SelectNodes("Record/Code");
-                        foreach (XmlElement xt in N1)
+                        XmlNodeList bodyNodes = xmldocument.SelectNodes("Record/Code");
+                        foreach (XmlElement xt in bodyNodes)
                         {
                             if (headid == Convert.ToInt32(xt.SelectSingleNode("headid").InnerText))
                             {
@@ -575,20 +567,20 @@ namespace branora
                                 // checkbox state.
                                 if (Name == "Temporary Files")
                                 {
-                                    Windows p88 = new Windows() { Name = Name, IsVisited = true };
+                                    Windows child = new Windows() { Name = Name, IsVisited = true };
                                     lstScanfile.Items.Add(Name);
-                                    person.Add(p88);
+                                    rows.Add(child);
                                 }
                                 else
                                 {
-                                    Windows q1 = new Windows() { Name = Name, IsVisited = false };
-                                    person.Add(q1);
+                                    Windows child = new Windows() { Name = Name, IsVisited = false };
+                                    rows.Add(child);
                                 }
                             }
                         }
 
                     }
-                    Windowtab.ItemsSource = person;
+                    Windowtab.ItemsSource = rows;
                 }
             }
         }
@@ -657,7 +649,7 @@ namespace branora
                 // Each Files row is one path with its preset tick and icon. Paths are not
                 // de-duplicated. A category present in both windowlist and lstScanfile, or a
                 // folder reached by two branches, is listed twice.
-                List<Files> person = new List<Files>();
+                List<Files> foundFiles = new List<Files>();
                 if (windowlist.Items.Count > 0)
                 {
                     for (int k = 0; k < windowlist.Items.Count; k++)
@@ -679,13 +671,13 @@ namespace branora
                                     // name. When the name column has no extension, the one from
                                     // the item's own path is appended. For example, "report" with
                                     // a Path ending ".docx" gives "report.docx".
-                                    String aaa = folderObj.GetDetailsOf(fileObj, 0);
-                                    if (Path.GetExtension(aaa) == "") aaa += Path.GetExtension(fileObj.Path);
-                                    String bbb = folderObj.GetDetailsOf(fileObj, 1);
+                                    String itemName = folderObj.GetDetailsOf(fileObj, 0);
+                                    if (Path.GetExtension(itemName) == "") itemName += Path.GetExtension(fileObj.Path);
+                                    String originalFolder = folderObj.GetDetailsOf(fileObj, 1);
                                     // for files
-                                    String ccc = bbb + "\\" + aaa;
-                                    Files p = new Files() { path = ccc, isChecked = true, icon = "Images/Empty Recycle Bin.png" };
-                                    person.Add(p);
+                                    String originalPath = originalFolder + "\\" + itemName;
+                                    Files p = new Files() { path = originalPath, isChecked = true, icon = "Images/Empty Recycle Bin.png" };
+                                    foundFiles.Add(p);
                                 }
                                 catch (Exception)
                                 {
@@ -700,9 +692,8 @@ namespace branora
                             string tempPath = strLocalApplicationData + "\\Temp";
                             foreach (string d in System.IO.Directory.GetFiles(tempPath))
                             {
-                                string name1 = d.Substring(d.LastIndexOf("\\") + 1);
                                 Files p = new Files() { path = d, isChecked = true, icon = "Images/Temporary Files.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                             foreach (string d1 in System.IO.Directory.GetDirectories(tempPath))
                             {
@@ -711,7 +702,7 @@ namespace branora
                                     try
                                     {
                                         Files p = new Files() { path = d2, isChecked = false, icon = "Images/Temporary Files.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                     catch (Exception ex)
                                     {
@@ -723,7 +714,6 @@ namespace branora
                         if (name == "Windows Log Files")
                         {
 
-                            string logPath = strLocalApplicationData + "\\Microsoft";
                             List<string> paths = new List<string>();
                             paths.Add(strLocalApplicationData + "\\Microsoft");
                             paths.Add(@"C:\Windows\System32\config\systemprofile\AppData\Local\Microsoft");
@@ -736,8 +726,7 @@ namespace branora
                             {
                                 foreach (string name1 in System.IO.Directory.GetDirectories(path))
                                 {
-                                    string name2;
-                                    name2 = name1.Substring(name1.LastIndexOf("\\") + 1);
+                                    string name2 = name1.Substring(name1.LastIndexOf("\\") + 1);
                                     if (name2 != "Windows")
                                     {
                                         if (name2 == "CLR_v2.0" || name2 == "CLR_v2.0_32" || name2 == "CLR_v4.0" || name2 == "CLR_v4.0_32")
@@ -747,7 +736,7 @@ namespace branora
                                                 try
                                                 {
                                                     Files p = new Files() { path = d4, isChecked = true, icon = "Images/Windows Log Files.png" };
-                                                    person.Add(p);
+                                                    foundFiles.Add(p);
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -767,7 +756,7 @@ namespace branora
                             foreach (string i in files)
                             {
                                 Files p = new Files() { path = i, isChecked = true, icon = "Images/Windows Error Reporting.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                         }
                         if (name == "Desktop Shortcuts")
@@ -782,7 +771,7 @@ namespace branora
                             foreach (string i in files)
                             {
                                 Files p = new Files() { path = i, isChecked = true, icon = "Images/Desktop Shortcuts.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                         }
                         if (name == "Recent Documents")
@@ -799,7 +788,7 @@ namespace branora
                             foreach (string i in files)
                             {
                                 Files p = new Files() { path = i, isChecked = true, icon = "Images/Recent Documents.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                         }
                         if (name == "Thumbnail Cache")
@@ -812,7 +801,7 @@ namespace branora
                             foreach (string i in files)
                             {
                                 Files p = new Files() { path = i, isChecked = true, icon = "Images/Thumbnail Cache.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                         }
                         if (name == "Old Prefetch Data")
@@ -826,7 +815,7 @@ namespace branora
                             foreach (string i in files)
                             {
                                 Files p = new Files() { path = i, isChecked = true, icon = "Images/Advanced.png" };
-                                person.Add(p);
+                                foundFiles.Add(p);
                             }
                         }
                         if (name == "IIS Log Files")
@@ -845,20 +834,19 @@ namespace branora
                                     foreach (string i in files)
                                     {
                                         Files p = new Files() { path = i, isChecked = true, icon = "Images/Advanced.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(pathi))
                                 {
                                     Files p = new Files() { path = d1, isChecked = false, icon = "Images/Advanced.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
 
                         }
                         if (name == "Internet Cache")
                         {
-                            string uname = Environment.UserName;
                             List<string> edgepaths = new List<string>();
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\Cache");
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\Cache");
@@ -878,13 +866,12 @@ namespace branora
                                 foreach (string d2 in Directory.GetFiles(path1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat") || s.EndsWith(".htm") || s.EndsWith(".man") || s.EndsWith(".js") || s.EndsWith(".css") || s.EndsWith(".json") || s.EndsWith(".DAT")))
                                 {
                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
                         if (name == "Internet History")
                         {
-                            string uname = Environment.UserName;
                             List<string> edgepaths = new List<string>();
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\MicrosoftEdge\\History");
                             edgepaths.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\History");
@@ -897,13 +884,12 @@ namespace branora
                                 foreach (string d2 in Directory.GetFiles(path1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
                         if (name == "Microsoft Edge Cookies")
                         {
-                            string uname = Environment.UserName;
                             List<string> cpath = new List<string>();
                             cpath.Add(strLocalApplicationData + "\\Packages\\Microsoft.Windows.Cortana_cw5n1h2txyewy\\AC\\Microsoft\\Internet Explorer\\DOMStore");
                             cpath.Add(strLocalApplicationData + "\\Packages\\Microsoft.MicrosoftEdge_8wekyb3d8bbwe\\AC\\#!001\\MicrosoftEdge\\User\\Default\\DOMStore");
@@ -918,7 +904,7 @@ namespace branora
                                     if (name2 != "login.live[1].xml" && name2 != "www.google[1].xml" && name2 != "www.ccleaner[1].xml")
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -932,7 +918,7 @@ namespace branora
                                 foreach (string d2 in Directory.GetFiles(path1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -952,7 +938,7 @@ namespace branora
                                         foreach (string i in Directory.GetFiles(p, "*.*", SearchOption.AllDirectories))
                                         {
                                             Files pp = new Files() { path = i, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                            person.Add(pp);
+                                            foundFiles.Add(pp);
                                         }
                                     }
                                 }
@@ -967,7 +953,7 @@ namespace branora
                                 foreach (string d2 in Directory.GetFiles(d, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".dat")))
                                 {
                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -981,7 +967,7 @@ namespace branora
                                 foreach (string d2 in Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".xml")))
                                 {
                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1013,13 +999,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Chrome.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Chrome.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1035,7 +1021,7 @@ namespace branora
                                     if (name1 == "Visited Links" || name1 == "Top Sites" || name1 == "History Provider Cache" || name1 == "Network Action Predictor")
                                     {
                                         Files p = new Files() { path = d1, isChecked = true, icon = "Images/Chrome.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1052,7 +1038,7 @@ namespace branora
                                     if (name1 == "DownloadMetadata")
                                     {
                                         Files p = new Files() { path = d1, isChecked = true, icon = "Images/Chrome.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1071,7 +1057,7 @@ namespace branora
                                         foreach (string d2 in Directory.GetFiles(d, "*.*", SearchOption.AllDirectories))
                                         {
                                             Files p = new Files() { path = d2, isChecked = true, icon = "Images/Mozilla.png" };
-                                            person.Add(p);
+                                            foundFiles.Add(p);
                                         }
                                     }
                                 }
@@ -1091,7 +1077,7 @@ namespace branora
                                         foreach (string d1 in Directory.GetFiles(d2, "*.*", SearchOption.AllDirectories))
                                         {
                                             Files p = new Files() { path = d1, isChecked = true, icon = "Images/Mozilla.png" };
-                                            person.Add(p);
+                                            foundFiles.Add(p);
                                         }
                                     }
                                 }
@@ -1121,7 +1107,7 @@ namespace branora
                                         if (name1 == "session.xml")
                                         {
                                             Files p = new Files() { path = d2, isChecked = true, icon = "Images/Notepad++.png" };
-                                            person.Add(p);
+                                            foundFiles.Add(p);
                                         }
                                     }
                                 }
@@ -1133,7 +1119,7 @@ namespace branora
                                     {
                                         string name1 = d2.Substring(d2.LastIndexOf("\\") + 1);
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/WhatsApp.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 else if (name == "Adobe Acrobat Reader DC")
@@ -1143,7 +1129,7 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(adobe))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Adobe Acrobat Reader DC.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1165,13 +1151,13 @@ namespace branora
                                     {
 
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1186,13 +1172,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1207,13 +1193,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1228,13 +1214,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1251,13 +1237,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1272,13 +1258,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1293,13 +1279,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Microsoft Edge.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1324,13 +1310,13 @@ namespace branora
                                         foreach (string d2 in Directory.GetFiles(d1))
                                         {
                                             Files p = new Files() { path = d2, isChecked = true, icon = "Images/Mozilla.png" };
-                                            person.Add(p);
+                                            foundFiles.Add(p);
                                         }
                                     }
                                     foreach (string d1 in Directory.GetFiles(d))
                                     {
                                         Files p = new Files() { path = d1, isChecked = true, icon = "Images/Mozilla.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1359,7 +1345,7 @@ namespace branora
                                                 try
                                                 {
                                                     Files p = new Files() { path = d2, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                                    person.Add(p);
+                                                    foundFiles.Add(p);
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -1376,7 +1362,7 @@ namespace branora
                                         try
                                         {
                                             Files p = new Files() { path = d1, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                            person.Add(p);
+                                            foundFiles.Add(p);
                                         }
                                         catch (Exception ex)
                                         {
@@ -1399,13 +1385,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1421,13 +1407,13 @@ namespace branora
                                     foreach (string d2 in Directory.GetFiles(d1))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Internet Explorer.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1445,7 +1431,7 @@ namespace branora
                                     if (name1 == "thumbcache_1920.db" || name1 == "thumbcache_2560.db" || name1 == "thumbcache_custom_stream.db" || name1 == "thumbcache_exif.db" || name1 == "thumbcache_sr.db" || name1 == "thumbcache_wide.db" || name1 == "thumbcache_wide_alternate.db")
                                     {
                                         Files p = new Files() { path = d1, isChecked = true, icon = "Images/Windos Explorer.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1459,7 +1445,7 @@ namespace branora
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Windows.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1473,7 +1459,7 @@ namespace branora
                                 foreach (string d1 in Directory.GetFiles(d))
                                 {
                                     Files p = new Files() { path = d1, isChecked = true, icon = "Images/Windows.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1491,7 +1477,7 @@ namespace branora
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".log")))
                                 {
                                     Files p = new Files() { path = d4, isChecked = true, icon = "Images/Windows.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1504,7 +1490,7 @@ namespace branora
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".wer")))
                                 {
                                     Files p = new Files() { path = d4, isChecked = true, icon = "Images/Windows.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1517,7 +1503,7 @@ namespace branora
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".lnk")))
                                 {
                                     Files p = new Files() { path = d4, isChecked = true, icon = "Images/Windows.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1534,7 +1520,7 @@ namespace branora
                                     foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".pf")))
                                     {
                                         Files p = new Files() { path = d4, isChecked = true, icon = "Images/Advanced.png" };
-                                        person.Add(p);
+                                        foundFiles.Add(p);
                                     }
                                 }
                             }
@@ -1554,7 +1540,7 @@ namespace branora
                                 foreach (string d4 in Directory.GetFiles(d1, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".etl") || s.EndsWith(".log") || s.EndsWith(".xml") || s.EndsWith("005") || s.EndsWith("006")))
                                 {
                                     Files p = new Files() { path = d4, isChecked = true, icon = "Images/Advanced.png" };
-                                    person.Add(p);
+                                    foundFiles.Add(p);
                                 }
                             }
                         }
@@ -1562,7 +1548,7 @@ namespace branora
                 }
                 // Listbox is rebuilt from scratch on every scan. The cleaner button is made
                 // visible only when at least one file was found.
-                Listbox.ItemsSource = person;
+                Listbox.ItemsSource = foundFiles;
                 if (Listbox.Items.Count > 0)
                 {
                     btnRunCleaner.Visibility = Visibility.Visible;
@@ -1604,8 +1590,6 @@ namespace branora
         /// </summary>
         public void getinfo(DataTable softwarelist)
         {
-            DataTable dtrt1 = new DataTable();
-            dtrt1 = softwarelist;
             if (softwarelist.Rows.Count > 0)
             {
                 for (int i = 0; i < softwarelist.Rows.Count; i++)
@@ -1962,18 +1946,16 @@ namespace branora
         {
             if (Listbox.Items.Count > 0)
             {
-                List<Files> person = new List<Files>();
                 foreach (Files item in Listbox.Items)
                 {
                     try
                     {
-                        string d = item.path;
                         // File.Delete does nothing for a missing file in an existing folder. A
                         // locked or protected file throws, and the empty catch drops it without a
                         // report and goes on to the next row.
                         if (item.isChecked)
                         {
-                            System.IO.File.Delete(d);
+                            System.IO.File.Delete(item.path);
                         }
                     }
                     catch (Exception ex)
