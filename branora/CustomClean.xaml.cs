@@ -151,8 +151,8 @@ namespace branora
             folderList.Add(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall");
             foreach (string key in folderList)
             {
-                using (RegistryKey classesRoot = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView))
-                using (RegistryKey registryKey = classesRoot.OpenSubKey(key))
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView))
+                using (RegistryKey registryKey = baseKey.OpenSubKey(key))
                 {
                     // The HKLM key is used without a null check, so both uninstall paths must
                     // exist there in this view. Only the HKCU lookup below tolerates a missing
@@ -161,32 +161,32 @@ namespace branora
                     {
                         using (RegistryKey subkey = registryKey.OpenSubKey(subkeyName))
                         {
-                            object temp = subkey.GetValue("DisplayName");
-                            object temp1 = subkey.GetValue("InstallLocation");
-                            string temp2 = Convert.ToString(temp1);
-                            if (temp != null)
+                            object displayName = subkey.GetValue("DisplayName");
+                            object installLocation = subkey.GetValue("InstallLocation");
+                            string installPath = Convert.ToString(installLocation);
+                            if (displayName != null)
                             {        //adding the name to procedee to installed programs
                                 results.Add(cleanText(subkey.GetValue("DisplayName").ToString()));
                                 if (softwarelist.Rows.Count < 1)
                                 {
                                     DataRow dr4 = softwarelist.NewRow();
                                     dr4["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
-                                    dr4["Path"] = temp2;
+                                    dr4["Path"] = installPath;
                                     softwarelist.Rows.Add(dr4);
                                 }
                                 else
                                 {
                                     DataRow botdr = softwarelist.NewRow();
                                     botdr["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
-                                    botdr["Path"] = temp2;
+                                    botdr["Path"] = installPath;
                                     softwarelist.Rows.Add(botdr);
                                 }
                             }
                         }
                     }
                 }
-                using (RegistryKey classesRoot = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, registryView))
-                using (RegistryKey registryKey = classesRoot.OpenSubKey(key))
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, registryView))
+                using (RegistryKey registryKey = baseKey.OpenSubKey(key))
                 {
                     // HKCU often has no Uninstall key, the Wow6432Node one especially. In that
                     // case OpenSubKey returns null.
@@ -195,24 +195,24 @@ namespace branora
                         {
                             using (RegistryKey subkey = registryKey.OpenSubKey(subkeyName))
                             {
-                                object temp = subkey.GetValue("DisplayName");
-                                object temp1 = subkey.GetValue("InstallLocation");
-                                string temp2 = Convert.ToString(temp1);
-                                if (temp != null)
+                                object displayName = subkey.GetValue("DisplayName");
+                                object installLocation = subkey.GetValue("InstallLocation");
+                                string installPath = Convert.ToString(installLocation);
+                                if (displayName != null)
                                 {        //adding the name to procedee to installed programs
                                     results.Add(cleanText(subkey.GetValue("DisplayName").ToString()));
                                     if (softwarelist.Rows.Count < 1)
                                     {
                                         DataRow dr4 = softwarelist.NewRow();
                                         dr4["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
-                                        dr4["Path"] = temp2;
+                                        dr4["Path"] = installPath;
                                         softwarelist.Rows.Add(dr4);
                                     }
                                     else
                                     {
                                         DataRow botdr = softwarelist.NewRow();
                                         botdr["Name"] = cleanText(subkey.GetValue("DisplayName").ToString());
-                                        botdr["Path"] = temp2;
+                                        botdr["Path"] = installPath;
                                         softwarelist.Rows.Add(botdr);
                                     }
                                 }
@@ -1610,16 +1610,16 @@ namespace branora
                     // which is the cleaned display name. For example, "ListViewItem: {Google
                     // Chrome}" gives the title "Google Chrome". A display name containing '}' is
                     // cut off at that character.
-                    String[] Name = Multimedia.Items[j].ToString().Split('{');
-                    String Detail = Name[1];
-                    String[] name1 = Detail.Split(new Char[] { '}' });
-                    String title = name1[0];
-                    // title2 is the first word, so versioned names still match. "Mozilla Firefox
+                    String[] openParts = Multimedia.Items[j].ToString().Split('{');
+                    String text = openParts[1];
+                    String[] closeParts = text.Split(new Char[] { '}' });
+                    String title = closeParts[0];
+                    // Matching on the first word lets versioned names match. "Mozilla Firefox
                     // (x64 en-US)" gives "Mozilla", and "Notepad++ (64-bit x64)" gives
                     // "Notepad++".
-                    String[] title1 = title.Split(' ');
-                    String title2 = title1[0];
-                    if (title == "Google Chrome" || title2 == "Mozilla" || title == "Opera")
+                    String[] words = title.Split(' ');
+                    String firstWord = words[0];
+                    if (title == "Google Chrome" || firstWord == "Mozilla" || title == "Opera")
                     {
                         if (title == "Google Chrome")
                         {
@@ -1628,7 +1628,7 @@ namespace branora
                             // those labels exactly.
                             LstBrowser.Items.Add("Chrome");
                         }
-                        else if (title2 == "Mozilla")
+                        else if (firstWord == "Mozilla")
                         {
                             LstBrowser.Items.Add("Mozilla");
                         }
@@ -1641,14 +1641,14 @@ namespace branora
                     {
                         MultimediaList.Items.Add(title);
                     }
-                    if (title2 == "WinRAR" || title2 == "WhatsApp" || title2 == "Notepad++" || title == "Adobe Acrobat Reader DC" || title == "Microsoft OneDrive")
+                    if (firstWord == "WinRAR" || firstWord == "WhatsApp" || firstWord == "Notepad++" || title == "Adobe Acrobat Reader DC" || title == "Microsoft OneDrive")
                     {
-                        if (title2 == "WinRAR" || title2 == "WhatsApp" || title2 == "Notepad++")
+                        if (firstWord == "WinRAR" || firstWord == "WhatsApp" || firstWord == "Notepad++")
                         {
                             // For these programs the first word is stored, so the scan's
                             // softwarelist loop can match it against the first word of each
                             // display name.
-                            applications.Items.Add(title2);
+                            applications.Items.Add(firstWord);
                         }
                         else if (title == "Adobe Acrobat Reader DC" || title == "Microsoft OneDrive")
                         {
@@ -1717,15 +1717,15 @@ namespace branora
                     {
                         string lblName = "WARNING about\"Google Chrome\"";
                         string lblName1 = "Applications use in another process please close Google Chrome. ";
-                        Displaymessage dd = new Displaymessage(lblName, lblName1);
-                        dd.ShowDialog();
+                        Displaymessage warning = new Displaymessage(lblName, lblName1);
+                        warning.ShowDialog();
                         Process[] thisProcess = Process.GetProcesses();
-                        foreach (Process softew in thisProcess)
+                        foreach (Process process in thisProcess)
                         {
-                            if (softew.MainWindowTitle != "")
+                            if (process.MainWindowTitle != "")
                             {
-                                string caption5 = softew.ProcessName.ToLower();
-                                if (caption5 == "chrome")
+                                string processName = process.ProcessName.ToLower();
+                                if (processName == "chrome")
                                 {
                                   
                                 }
@@ -1745,17 +1745,17 @@ namespace branora
                     {
                         string lblName = "WARNING about\"Mozilla Firefox\"";
                         string lblName1 = "Applications use in another process please close Mozilla Firefox. ";
-                        Displaymessage dd = new Displaymessage(lblName, lblName1);
-                        dd.ShowDialog();
+                        Displaymessage warning = new Displaymessage(lblName, lblName1);
+                        warning.ShowDialog();
                         Process[] thisProcess = Process.GetProcesses();
-                        foreach (Process softew in thisProcess)
+                        foreach (Process process in thisProcess)
                         {
-                            if (softew.MainWindowTitle != "")
+                            if (process.MainWindowTitle != "")
                             {
-                                string caption5 = softew.ProcessName.ToLower();
-                                if (caption5 == "firefox")
+                                string processName = process.ProcessName.ToLower();
+                                if (processName == "firefox")
                                 {
-                                    softew.Kill();
+                                    process.Kill();
                                 }
                             }
                         }
