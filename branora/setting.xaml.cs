@@ -214,8 +214,7 @@ namespace branora
         private void chkstartapp_Checked(object sender, RoutedEventArgs e)
         {
 
-            string startMenu = "";
-            startMenu = Utils.GetSpecialFolderPath(7);
+            string startMenu = Utils.GetSpecialFolderPath(7);
             string targetExeName = "branora";
             // "branora" never ends in .lnk, so this always produces "branora.lnk". That is the
             // same name chkstartapp_Unchecked passes to DeleteStartupFolderShortcuts, and the two
@@ -231,15 +230,15 @@ namespace branora
             shortcut.GetType().InvokeMember("TargetPath", System.Reflection.BindingFlags.SetProperty, null, shortcut, new object[] { System.Windows.Forms.Application.ExecutablePath });
             shortcut.GetType().InvokeMember("Save", System.Reflection.BindingFlags.InvokeMethod, null, shortcut, null);
 
-            string strXmlFileNameStautpt = AppDomain.CurrentDomain.BaseDirectory + @"settinginfo.xml";
+            string strXmlFileNameStartapp = AppDomain.CurrentDomain.BaseDirectory + @"settinginfo.xml";
             XmlDocument docStartapp = new XmlDocument();
-            docStartapp.Load(strXmlFileNameStautpt);
+            docStartapp.Load(strXmlFileNameStartapp);
             XmlNodeList codeNodeListStartapp = docStartapp.SelectNodes("Record/Code");
             foreach (XmlElement item in codeNodeListStartapp)
             {
                 item.SelectSingleNode("startup").InnerText = "1";
             }
-            docStartapp.Save(strXmlFileNameStautpt);
+            docStartapp.Save(strXmlFileNameStartapp);
 
 
             // Maintain settings                 
@@ -260,19 +259,19 @@ namespace branora
            
             if (!DeleteStartupFolderShortcuts("branora.lnk"))
             {
-                string strdisplay = Message.ShowBox("supportteam");
+                Message.ShowBox("supportteam");
                 return;
             }
 
             string strXmlFileName = AppDomain.CurrentDomain.BaseDirectory + @"settinginfo.xml";
-            XmlDocument dcStartup = new XmlDocument();
-            dcStartup.Load(strXmlFileName);
-            XmlNodeList codeNodeListStartup = dcStartup.SelectNodes("Record/Code");
+            XmlDocument docStartup = new XmlDocument();
+            docStartup.Load(strXmlFileName);
+            XmlNodeList codeNodeListStartup = docStartup.SelectNodes("Record/Code");
             foreach (XmlElement item in codeNodeListStartup)
             {
                 item.SelectSingleNode("startup").InnerText = "0";
             }
-            dcStartup.Save(strXmlFileName);
+            docStartup.Save(strXmlFileName);
 
 
             // Maintain settings                 
@@ -450,7 +449,7 @@ namespace branora
                 cmbDayspecific.Text = "00";
                 cmbDayspecific.IsEnabled = true;
                 cmbweekspecific.IsEnabled = false;
-                clearcalender();
+                clearcalendar();
             }
             else
             {
@@ -471,7 +470,7 @@ namespace branora
             int days = Convert.ToInt32(date[1]);
             var converter = new System.Windows.Media.BrushConverter();
             // Every branch leaves exactly one cell lit and the other thirty in the base colour
-            // #7d90aa, which is the same result as clearcalender() followed by getweek(days).
+            // #7d90aa, which is the same result as clearcalendar() followed by getweek(days).
             // Values outside 1..31 match no branch and leave the grid as it was. Choosing 29, 30
             // or 31 can light a cell that is still collapsed, because only tabschedule_Selected
             // makes those cells visible.
@@ -1786,33 +1785,33 @@ namespace branora
                         // Clears first because getweek only lights cells and never resets them.
                         // Without this, the days of a previously chosen weekday would stay lit
                         // next to the new ones.
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
                             // Gives the day of the month as a number, for example "04" becomes 4.
                             // This is the same value as element.Day.
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Tuesday")
                     {
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Tuesday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Wednesday")
                     {
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Wednesday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Thrusday")
@@ -1821,46 +1820,46 @@ namespace branora
                         // spelling while the enum value is DayOfWeek.Thursday. The XAML item and
                         // the literal must change together.
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Thursday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Friday")
                     {
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Friday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Saturday")
                     {
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Saturday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else if (weeks == " Sunday")
                     {
                         var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Sunday);
-                        clearcalender();
+                        clearcalendar();
                         foreach (DateTime element in betweendates)
                         {
-                            int monday = Convert.ToInt32(element.Date.ToString("dd"));
-                            getweek(monday);
+                            int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
+                            getweek(dayOfMonth);
                         }
                     }
                     else
                     {
-                        clearcalender();
+                        clearcalendar();
                     }
                 }
             }
@@ -1903,7 +1902,7 @@ namespace branora
 
         /// <summary>
         /// Lights the cell for day a and leaves every other cell untouched. Values outside 1..31
-        /// change nothing. Callers run clearcalender first so that only the new set of days stays
+        /// change nothing. Callers run clearcalendar first so that only the new set of days stays
         /// lit.
         /// </summary>
         protected void getweek(int a)
@@ -2040,7 +2039,7 @@ namespace branora
         /// grid looks like a freshly loaded one. Cell visibility is not touched, so 29 to 31 keep
         /// whatever state tabschedule_Selected gave them.
         /// </summary>
-        protected void clearcalender()
+        protected void clearcalendar()
         {
             var converter = new System.Windows.Media.BrushConverter();
             txt1.Background = (System.Windows.Media.Brush)converter.ConvertFrom("#7d90aa");
@@ -2104,16 +2103,16 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Monday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     // The first entry gets no leading comma. Every later entry is appended after
                     // one.
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
 
                 }
@@ -2123,14 +2122,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Tuesday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2139,14 +2138,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Wednesday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2157,14 +2156,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Thursday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2173,14 +2172,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Friday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2189,14 +2188,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Saturday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2205,14 +2204,14 @@ namespace branora
                 var betweendates = GetAllDayOfWeekPerMonth(mon, year, DayOfWeek.Sunday);
                 foreach (DateTime element in betweendates)
                 {
-                    int monday = Convert.ToInt32(element.Date.ToString("dd"));
+                    int dayOfMonth = Convert.ToInt32(element.Date.ToString("dd"));
                     if (weekspe == "")
                     {
-                        weekspe = monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                     else
                     {
-                        weekspe = weekspe + "," + monday.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
+                        weekspe = weekspe + "," + dayOfMonth.ToString("00") + "/" + mon.ToString("00") + "/" + year.ToString();
                     }
                 }
             }
@@ -2226,26 +2225,26 @@ namespace branora
             // "Daily", "Weekly" or "Monthly".
             cmblistvalue = cmblistvalue.Trim();
             // Both fields are stored exactly as displayed. Neither is parsed or checked here.
-            string tim = currenttime.Text;
-            string tim2 = dtcurrentdate.Text;
+            string time = currenttime.Text;
+            string startingDate = dtcurrentdate.Text;
 
-            string checktest = "";
+            string runTask = "";
             // "Days" is stored only when the day-of-month radio is checked. Anything else,
             // including neither radio being checked, is saved as "Weeks".
             if (rdbDayspecific.IsChecked == true)
             {
-                checktest = "Days";
+                runTask = "Days";
             }
             else
             {
-                checktest = "Weeks";
+                runTask = "Weeks";
             }
 
-            string cmbDayspespecific = Convert.ToString(cmbDayspecific.SelectedItem);
-            string[] value2 = cmbDayspespecific.Split(':');
+            string dayspecificItem = Convert.ToString(cmbDayspecific.SelectedItem);
+            string[] value2 = dayspecificItem.Split(':');
 
             string dayspecific;
-            if (checktest == "Days")
+            if (runTask == "Days")
             {
                 // In Days mode a day must be selected, for the same reason as value[1] above. The
                 // date is written as dd/MM/yyyy, like the weekday list.
@@ -2277,11 +2276,11 @@ namespace branora
                 item.SelectSingleNode("ScheduleEnable").InnerText = "1";
                 item.SelectSingleNode("Scheduletype").InnerText = cmblistvalue;
                 item.SelectSingleNode("currentdate").InnerText = strDateTime;
-                item.SelectSingleNode("Time").InnerText = tim;
-                item.SelectSingleNode("StartingDate").InnerText = tim2;
+                item.SelectSingleNode("Time").InnerText = time;
+                item.SelectSingleNode("StartingDate").InnerText = startingDate;
                 // RunTask records how Date is laid out: "Days" means a single day-first date,
                 // "Weeks" means a comma list of them.
-                item.SelectSingleNode("RunTask").InnerText = checktest;
+                item.SelectSingleNode("RunTask").InnerText = runTask;
                 item.SelectSingleNode("Date").InnerText = dayspecific;
             }
 
@@ -2289,7 +2288,7 @@ namespace branora
             // touch are kept as loaded.
             doc.Save(strXmlFileName);
 
-            string strdisplaysh=Message.ShowBox("setting");
+            Message.ShowBox("setting");
         }
         #endregion Schedule
         #region Custom, Tools Border
