@@ -59,7 +59,7 @@ namespace updatepanels
              }
              catch (Exception ex)
              {
-                 MessageBoxResult result = MessageBox.Show(Convert.ToString(ex));
+                 MessageBox.Show(Convert.ToString(ex));
              }
          }
          protected void updateversion()
@@ -114,8 +114,8 @@ namespace updatepanels
          }
          protected void upgradefile()
          {
-             bool isit = NetworkInterface.GetIsNetworkAvailable();
-             if (isit == true)
+             bool isNetAvailable = NetworkInterface.GetIsNetworkAvailable();
+             if (isNetAvailable)
              {
                  updateversion();
              }
@@ -164,17 +164,14 @@ namespace updatepanels
                  }
                  xd.Save(filename);
 
-                 string zipPath = destFile;
-                 string destinationDirectory = Folder;
                  string extractPath = Folder + @"Updates\";
-                 ZipFile.ExtractToDirectory(zipPath, extractPath);
-                 string destination = destinationDirectory;
+                 ZipFile.ExtractToDirectory(destFile, extractPath);
                  String[] allfiles = System.IO.Directory.GetFiles(extractPath);
                  foreach (string s in allfiles)
                  {
                      string fileName = s.Substring(s.LastIndexOf(@"\") + 1);
                      string sourceF = extractPath + fileName;
-                     string destF = destination + fileName;
+                     string destF = Folder + fileName;
                      if (!File.Exists(destF))
                      {
                              File.Move(sourceF, destF);
