@@ -338,9 +338,9 @@ namespace branora
             foreach (DriveInfo d in allDrives)
             {
                 
-                // DriveType is compared by its enum name. The fixed C:\ drive always appears as
-                // "Local Disk(C:)" whatever its volume label; every other drive shows its label.
-                if (d.DriveType.ToString() == "Fixed" && d.Name == @"C:\")
+                // The fixed C:\ drive always appears as "Local Disk(C:)" whatever its volume label;
+                // every other drive shows its label.
+                if (d.DriveType == DriveType.Fixed && d.Name == @"C:\")
                 {
                     Name = d.Name;                    
                     // Drives that are not ready, such as an empty optical drive, are left out of
@@ -372,7 +372,6 @@ namespace branora
                 }
 
             }
-            Drivelistwipe.ItemsSource = driveclass;
             Drivelistwipe.ItemsSource = driveclass;
         }
         #endregion wipe drive
