@@ -63,7 +63,7 @@ namespace branora
         System.Data.DataTable dt1 = new System.Data.DataTable();
         System.Data.DataTable softwarelist = new System.Data.DataTable();
         private static string dat = "";
-        string Name;
+        string rowName;
         string IsVisited;
         string image;
         string browseredge;
@@ -426,10 +426,10 @@ namespace branora
                         // its children, because Windowtab's template is not hierarchical.
                         foreach (XmlElement xe in nodeList)
                         {
-                            Name = xe.SelectSingleNode("Name").InnerText;
+                            rowName = xe.SelectSingleNode("Name").InnerText;
                             IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                             image = xe.SelectSingleNode("image").InnerText;
-                            Windows head = new Windows() { Name = Name, IsVisited = true, image = image };
+                            Windows head = new Windows() { Name = rowName, IsVisited = true, image = image };
                             rows.Add(head);
                             int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                             // The body file is loaded again for every head row.
@@ -444,14 +444,14 @@ namespace branora
                                 // Convert.ToInt32 throws.
                                 if (headid == Convert.ToInt32(xt.SelectSingleNode("headid").InnerText))
                                 {
-                                    Name = xt.SelectSingleNode("Name").InnerText;
+                                    rowName = xt.SelectSingleNode("Name").InnerText;
                                     IsVisited = xt.SelectSingleNode("IsVisited").InnerText;
                                     image = xt.SelectSingleNode("image").InnerText;
                                     // In a scheduled run every child is ticked, and its name also
                                     // goes to windowlist, which drives the first pass of the scan.
-                                    Windows child = new Windows() { Name = Name, IsVisited = true };
+                                    Windows child = new Windows() { Name = rowName, IsVisited = true };
                                     rows.Add(child);
-                                    windowlist.Items.Add(Name);
+                                    windowlist.Items.Add(rowName);
                                 }
                             }
                         }
@@ -479,10 +479,10 @@ namespace branora
                         nodeList = xmlDoc.SelectNodes("Record/Code");
                         foreach (XmlElement xe in nodeList)
                         {
-                            Name = xe.SelectSingleNode("Name").InnerText;
+                            rowName = xe.SelectSingleNode("Name").InnerText;
                             IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                             image = xe.SelectSingleNode("image").InnerText;
-                            Windows head = new Windows() { Name = Name, IsVisited = true, image = image };
+                            Windows head = new Windows() { Name = rowName, IsVisited = true, image = image };
                             rows.Add(head);
                             int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                             filePath = AppDomain.CurrentDomain.BaseDirectory + "windowtablebody.xml";
@@ -495,12 +495,12 @@ namespace branora
                             {
                                 if (headid == Convert.ToInt32(xt.SelectSingleNode("headid").InnerText))
                                 {
-                                    Name = xt.SelectSingleNode("Name").InnerText;
+                                    rowName = xt.SelectSingleNode("Name").InnerText;
                                     IsVisited = xt.SelectSingleNode("IsVisited").InnerText;
                                     image = xt.SelectSingleNode("image").InnerText;
-                                    Windows child = new Windows() { Name = Name, IsVisited = true };
+                                    Windows child = new Windows() { Name = rowName, IsVisited = true };
                                     rows.Add(child);
-                                    windowlist.Items.Add(Name);
+                                    windowlist.Items.Add(rowName);
                                 }
                             }
                         }
@@ -543,11 +543,11 @@ namespace branora
                     nodeList = xmlDoc.SelectNodes("Record/Code");
                     foreach (XmlElement xe in nodeList)
                     {
-                        Name = xe.SelectSingleNode("Name").InnerText;
+                        rowName = xe.SelectSingleNode("Name").InnerText;
                         IsVisited = xe.SelectSingleNode("IsVisited").InnerText;
                         image = xe.SelectSingleNode("image").InnerText;
                         // In this branch heads start unticked, unlike the scheduled branches.
-                        Windows head = new Windows() { Name = Name, IsVisited = false, image = image };
+                        Windows head = new Windows() { Name = rowName, IsVisited = false, image = image };
                         rows.Add(head);
                         int headid = Convert.ToInt32(xe.SelectSingleNode("headid").InnerText);
                         filePath = AppDomain.CurrentDomain.BaseDirectory + "windowtablebody.xml";
@@ -559,21 +559,21 @@ namespace branora
                         {
                             if (headid == Convert.ToInt32(xt.SelectSingleNode("headid").InnerText))
                             {
-                                Name = xt.SelectSingleNode("Name").InnerText;
+                                rowName = xt.SelectSingleNode("Name").InnerText;
                                 IsVisited = xt.SelectSingleNode("IsVisited").InnerText;
                                 image = xt.SelectSingleNode("image").InnerText;
                                 // With no schedule only "Temporary Files" starts ticked. It is
                                 // also put into lstScanfile directly so the queue matches the
                                 // checkbox state.
-                                if (Name == "Temporary Files")
+                                if (rowName == "Temporary Files")
                                 {
-                                    Windows child = new Windows() { Name = Name, IsVisited = true };
-                                    lstScanfile.Items.Add(Name);
+                                    Windows child = new Windows() { Name = rowName, IsVisited = true };
+                                    lstScanfile.Items.Add(rowName);
                                     rows.Add(child);
                                 }
                                 else
                                 {
-                                    Windows child = new Windows() { Name = Name, IsVisited = false };
+                                    Windows child = new Windows() { Name = rowName, IsVisited = false };
                                     rows.Add(child);
                                 }
                             }

@@ -44,11 +44,10 @@ namespace branora
         public string strVSFileMRUList = "SOFTWARE\\Microsoft\\VisualStudio\\17.0\\FileMRUList"; //this value will change for Visual Studio 2015, VS2013 will be 12.0 , VS2015 will be 14.0, VS2017 will be 15.0,VS2019 will be 16.0,VS2022 will be 17.0
         public string strVSProjectMRUList = "SOFTWARE\\Microsoft\\VisualStudio\\17.0\\ProjectMRUList";//this value will change for Visual Studio 2015, VS2013 will be 12.0 , VS2015 will be 14.0, VS2017 will be 15.0,VS2019 will be 16.0,VS2022 will be 17.0
         /// <summary>
-        /// Inside this class, Name refers to this field and hides the inherited
-        /// FrameworkElement.Name. Name, Drive and Drivename are scratch values that bindDrivelist
-        /// overwrites for each drive.
+        /// driveRoot, Drive and Drivename are scratch values that bindDrivelist overwrites for each
+        /// drive.
         /// </summary>
-        private string Name;
+        private string driveRoot;
         private string[] Drive;
         private string Drivename;
 
@@ -342,12 +341,12 @@ namespace branora
                 // every other drive shows its label.
                 if (d.DriveType == DriveType.Fixed && d.Name == @"C:\")
                 {
-                    Name = d.Name;                    
+                    driveRoot = d.Name;                    
                     // Drives that are not ready, such as an empty optical drive, are left out of
                     // the list. Reading VolumeLabel on such a drive would throw IOException.
                     if (d.IsReady )
                     {
-                        Drive = Name.Split('\\');
+                        Drive = driveRoot.Split('\\');
                         Drivename = "Local Disk(" + Drive[0] + ")";
                         // Name, IsVisited and image are what the TreeView item template binds to:
                         // the row text, the row's CheckBox and the icon. Every drive uses the same
@@ -358,11 +357,11 @@ namespace branora
                 }
                 else
                 {
-                    Name = d.Name;
+                    driveRoot = d.Name;
                     // A root such as "D:\" splits on '\' into "D:" and "", so Drive[0] is the
                     // letter with its colon. Example: label "Data" on D:\ gives "Data(D:)", and an
                     // empty label gives "(D:)".
-                    Drive = Name.Split('\\');
+                    Drive = driveRoot.Split('\\');
                     if (d.IsReady)
                     {
                         Drivename = d.VolumeLabel + "(" + Drive[0] + ")";
