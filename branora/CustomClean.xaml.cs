@@ -264,11 +264,11 @@ namespace branora
                 for (int i = 0; i < LstBrowser.Items.Count; i++)
                 {
                     string name = LstBrowser.Items[i].ToString();
-                    Person p1 = new Person() { Name = name, IsVisited = false, image = "Images/" + name + ".png" };
+                    Person browser = new Person() { Name = name, IsVisited = false, image = "Images/" + name + ".png" };
                     // Cache and Cookies start ticked. For Chrome and Mozilla they are added to
                     // lstScanfile here as well, because a ticked label is scanned only if it is
                     // also in that list.
-                    Person p2 = new Person() { Name = name + " Cache", IsVisited = true, image = "" };
+                    Person cache = new Person() { Name = name + " Cache", IsVisited = true, image = "" };
                     if (name == "Chrome")
                     {
                         lstScanfile.Items.Add(name + " Cache");
@@ -277,10 +277,10 @@ namespace branora
                     {
                         lstScanfile.Items.Add(name + " Cache");
                     }
-                    p1.Children.Add(p2);
-                    Person p3 = new Person() { Name = name + " History", IsVisited = false, image = "" };
-                    p1.Children.Add(p3);
-                    Person p4 = new Person() { Name = name + " Cookies", IsVisited = true, image = "" };
+                    browser.Children.Add(cache);
+                    Person history = new Person() { Name = name + " History", IsVisited = false, image = "" };
+                    browser.Children.Add(history);
+                    Person cookies = new Person() { Name = name + " Cookies", IsVisited = true, image = "" };
                     if (name == "Chrome")
                     {
                         lstScanfile.Items.Add(name + " Cookies");
@@ -290,56 +290,56 @@ namespace branora
                         lstScanfile.Items.Add(name + " Cookies");
                     }
 
-                    p1.Children.Add(p4);
-                    Person p5 = new Person() { Name = name + " Download History", IsVisited = false, image = "" };
-                    p1.Children.Add(p5);
-                    people.Add(p1);
-                    p1.IsExpanded = true;
+                    browser.Children.Add(cookies);
+                    Person downloadHistory = new Person() { Name = name + " Download History", IsVisited = false, image = "" };
+                    browser.Children.Add(downloadHistory);
+                    people.Add(browser);
+                    browser.IsExpanded = true;
                 }
             }
             if (MultimediaList.Items.Count > 0)
             {
-                Person p6 = new Person() { Name = "Multimedia", IsVisited = false, image = "Images/Multimedia.png" };
+                Person multimedia = new Person() { Name = "Multimedia", IsVisited = false, image = "Images/Multimedia.png" };
                 for (int o = 0; o < MultimediaList.Items.Count; o++)
                 {
                     string multiname = MultimediaList.Items[o].ToString();
                     lstScanfile.Items.Add(multiname);
                     // Each multimedia child starts ticked and is queued for scanning straight
                     // away.
-                    Person medianame = new Person() { Name = multiname, IsVisited = true, image = "Images/" + multiname + ".png" };
-                    p6.Children.Add(medianame);
+                    Person mediaItem = new Person() { Name = multiname, IsVisited = true, image = "Images/" + multiname + ".png" };
+                    multimedia.Children.Add(mediaItem);
                 }
-                people.Add(p6);
-                p6.IsExpanded = true;
-                p6.IsSelected = true;
+                people.Add(multimedia);
+                multimedia.IsExpanded = true;
+                multimedia.IsSelected = true;
             }
             if (applications.Items.Count > 0)
             {
-                Person p7 = new Person() { Name = "Applications", IsVisited = false, image = "Images/Applications.png" };
+                Person apps = new Person() { Name = "Applications", IsVisited = false, image = "Images/Applications.png" };
                 for (int k = 0; k < applications.Items.Count; k++)
                 {
                     string appname = applications.Items[k].ToString();
                     lstScanfile.Items.Add(appname);
-                    Person p8 = new Person() { Name = appname, IsVisited = true, image = "Images/" + appname + ".png" };
-                    p7.Children.Add(p8);
+                    Person app = new Person() { Name = appname, IsVisited = true, image = "Images/" + appname + ".png" };
+                    apps.Children.Add(app);
                 }
-                people.Add(p7);
-                p7.IsExpanded = true;
+                people.Add(apps);
+                apps.IsExpanded = true;
             }
             // The Windows group's children start unticked and are not queued.
-            Person p9 = new Person() { Name = "Windows", IsVisited = false, image = "Images/Windows.png" };
-            Person p10 = new Person() { Name = "Game Explorer", IsVisited = false, image = "Images/Game Explorer.png" };
-            p9.Children.Add(p10);
-            Person p11 = new Person() { Name = "MS Management Console", IsVisited = false, image = "Images/MS Management Console.png" };
-            p9.Children.Add(p11);
-            Person p12 = new Person() { Name = "MS Paint", IsVisited = false, image = "Images/MS Paint.png" };
-            p9.Children.Add(p12);
-            Person p13 = new Person() { Name = "MS Wordpad", IsVisited = false, image = "Images/MS Wordpad.png" };
-            p9.Children.Add(p13);
-            Person p14 = new Person() { Name = "Remote Desktop", IsVisited = false, image = "Images/Remote Desktop.png" };
-            p9.Children.Add(p14);
-            people.Add(p9);
-            p9.IsExpanded = true;
+            Person windowsGroup = new Person() { Name = "Windows", IsVisited = false, image = "Images/Windows.png" };
+            Person gameExplorer = new Person() { Name = "Game Explorer", IsVisited = false, image = "Images/Game Explorer.png" };
+            windowsGroup.Children.Add(gameExplorer);
+            Person managementConsole = new Person() { Name = "MS Management Console", IsVisited = false, image = "Images/MS Management Console.png" };
+            windowsGroup.Children.Add(managementConsole);
+            Person paint = new Person() { Name = "MS Paint", IsVisited = false, image = "Images/MS Paint.png" };
+            windowsGroup.Children.Add(paint);
+            Person wordpad = new Person() { Name = "MS Wordpad", IsVisited = false, image = "Images/MS Wordpad.png" };
+            windowsGroup.Children.Add(wordpad);
+            Person remoteDesktop = new Person() { Name = "Remote Desktop", IsVisited = false, image = "Images/Remote Desktop.png" };
+            windowsGroup.Children.Add(remoteDesktop);
+            people.Add(windowsGroup);
+            windowsGroup.IsExpanded = true;
             trvPersons.ItemsSource = people;
         }
         /// <summary>

@@ -16,7 +16,7 @@ namespace branora
         /// <summary>
         /// Holds the dialog most recently opened through ShowBox or alertShowBox.
         /// </summary>
-        static Message nt;
+        static Message dialog;
         /// <summary>
         /// The type argument picks one of a fixed set of messages by exact, case-sensitive match,
         /// so "Restore" and "restore" are different. A type with no branch leaves the header and
@@ -391,8 +391,8 @@ namespace branora
         /// </summary>
         public static string ShowBox(string txtMessage)
         {
-            nt = new Message(txtMessage);
-            nt.ShowDialog();
+            dialog = new Message(txtMessage);
+            dialog.ShowDialog();
             return Button_id;
         }
 
@@ -402,8 +402,8 @@ namespace branora
         /// </summary>
         public static string alertShowBox(string txtMessage)
         {
-            nt = new Message(txtMessage);
-            nt.ShowDialog();
+            dialog = new Message(txtMessage);
+            dialog.ShowDialog();
             return Button_id;
         }
 

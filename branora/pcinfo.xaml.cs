@@ -19,7 +19,7 @@ namespace branora
         double sizemb;
         double sizeGB;
         int sizetb;
-        double dc;
+        double roundedSize;
 
         public pcinfo()
         {
@@ -126,18 +126,18 @@ namespace branora
             if (sizekb > 1024)
             {
                 sizemb = sizekb / 1024;
-                dc = Math.Round(sizemb, 2);
-                HDD = Convert.ToString(dc) + "MB";
+                roundedSize = Math.Round(sizemb, 2);
+                HDD = Convert.ToString(roundedSize) + "MB";
                 if (Convert.ToInt32(sizemb) > 1024)
                 {
                     sizeGB = sizemb / 1024;
-                    dc = Math.Round(sizeGB, 2);
-                    HDD = Convert.ToString(dc) + "GB";
+                    roundedSize = Math.Round(sizeGB, 2);
+                    HDD = Convert.ToString(roundedSize) + "GB";
                     if (Convert.ToInt32(sizeGB) > 1024)
                     {
                         sizetb = Convert.ToInt32(sizeGB) / 1024;
-                        dc = Math.Round(sizeGB / 1024, 2);
-                        HDD = Convert.ToString(dc) + "TB";
+                        roundedSize = Math.Round(sizeGB / 1024, 2);
+                        HDD = Convert.ToString(roundedSize) + "TB";
                     }
                 }
             }
