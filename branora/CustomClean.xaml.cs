@@ -1097,8 +1097,8 @@ namespace branora
                             {
                                 if (name == "Notepad++")
                                 {
-                                    string paths = strLocalApplicationData.Replace("Local", "Roaming");
-                                    string spath = paths + "\\Notepad++";
+                                    string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                                    string spath = roaming + "\\Notepad++";
                                     foreach (string d2 in Directory.GetFiles(spath))
                                     {
                                         string name1 = d2.Substring(d2.LastIndexOf("\\") + 1);
@@ -1113,8 +1113,8 @@ namespace branora
                                 }
                                 else if (name == "WhatsApp")
                                 {
-                                    string paths = strLocalApplicationData.Replace("Local", "Roaming");
-                                    string whatsapp = paths + "\\WhatsApp\\Cache";
+                                    string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                                    string whatsapp = roaming + "\\WhatsApp\\Cache";
                                     foreach (string d2 in Directory.GetFiles(whatsapp))
                                     {
                                         string name1 = d2.Substring(d2.LastIndexOf("\\") + 1);
@@ -1124,8 +1124,8 @@ namespace branora
                                 }
                                 else if (name == "Adobe Acrobat Reader DC")
                                 {
-                                    string paths = strLocalApplicationData.Replace("Local", "Roaming");
-                                    string adobe = paths + "\\Adobe\\Acrobat\\DC";
+                                    string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                                    string adobe = roaming + "\\Adobe\\Acrobat\\DC";
                                     foreach (string d2 in Directory.GetFiles(adobe))
                                     {
                                         Files p = new Files() { path = d2, isChecked = true, icon = "Images/Adobe Acrobat Reader DC.png" };
@@ -1227,8 +1227,8 @@ namespace branora
                         if (name == "Last Download Location")
                         {
                             List<string> paths = new List<string>();
-                            string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
-                            string cpath = paths1 + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
+                            string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                            string cpath = roaming + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
                             paths.Add(cpath);
                             foreach (string d in paths.Where(Directory.Exists))
                             {
@@ -1300,8 +1300,8 @@ namespace branora
                             {
                                 j = 1;
                                 List<string> paths = new List<string>();
-                                string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
-                                string cpath = paths1 + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
+                                string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                                string cpath = roaming + "\\Mozilla\\Firefox\\Profiles\\vx2x5cf2.default-release\\sessionstore-backups";
                                 paths.Add(cpath);
                                 foreach (string d in paths.Where(Directory.Exists))
                                 {
@@ -1398,8 +1398,8 @@ namespace branora
                         if (name == "Recent Documents")
                         {
                             List<string> paths = new List<string>();
-                            string paths1 = strLocalApplicationData.Replace("Local", "Roaming");
-                            paths.Add(paths1 + "\\Microsoft\\Windows\\Recent");
+                            string roaming = strLocalApplicationData.Replace("Local", "Roaming");
+                            paths.Add(roaming + "\\Microsoft\\Windows\\Recent");
                             foreach (string d in paths)
                             {
                                 foreach (string d1 in Directory.GetDirectories(d))

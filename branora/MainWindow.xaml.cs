@@ -134,9 +134,9 @@ using System.Data.SqlClient;
                 txtact.Text = "Activate";
             }
             Home UcHome = new Home();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UcHome);
             BitmapImage imagegrdHome = new BitmapImage();
@@ -195,9 +195,9 @@ using System.Data.SqlClient;
         private void home_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             Home UcHome = new Home();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UcHome);
            
@@ -221,9 +221,9 @@ using System.Data.SqlClient;
         private void grdHome_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             Home UcHome = new Home();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UcHome);
             BitmapImage imagegrdHome = new BitmapImage();
@@ -298,9 +298,9 @@ using System.Data.SqlClient;
         private void grdcustomclean_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             CustomClean UcCustClean = new CustomClean();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UcCustClean);
             BitmapImage imagegrdcc = new BitmapImage();
@@ -318,9 +318,9 @@ using System.Data.SqlClient;
         private void setting_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             setting UcSetting = new setting();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UcSetting);
             BitmapImage imagegrdoption = new BitmapImage();
@@ -608,10 +608,10 @@ using System.Data.SqlClient;
         private void UCTools_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             subhome UCTls = new subhome();
-            foreach (UIElement cnr in Container.Children)
+            foreach (UIElement child in Container.Children)
             {
                 
-                cnr.Visibility = System.Windows.Visibility.Hidden;
+                child.Visibility = System.Windows.Visibility.Hidden;
             }
             Container.Children.Add(UCTls);
             BitmapImage imagetls = new BitmapImage();
